@@ -1,0 +1,92 @@
+using nortatra.Data;
+using System;
+using System.Data.Entity;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace nortatra.ims.Forms
+{
+    public partial class InvoicePOS : C1.Win.C1Ribbon.C1RibbonForm
+    {
+
+        /// <summary>
+        /// Loads every client into the search dialog, then fills the customer, address, location
+        /// and e-mail fields from the chosen row and sets the cess rate.
+        /// </summary>
+        public void btnselect_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Cleared first so a row left from an earlier search is not read as this dialog's
+                // choice.
+                Core.Class.Main.srow = null;
+                using (var ent = new IMSEntities())
+                {
+                    var rec = (from d in ent.ClientDetails
+                               select new
+                               {
+                                   d.ID
+                                  ,
+                                   Name = d.PARTY_NAME + "  " + d.MOB
+                                  ,
+                                   Email = d.EMAIL
+                                  ,
+                                   GSTNO = d.GSTNO
+                                  ,
+                                   ADDR = d.ADDR
+                                  ,
+                                   Location = d.LOCATION
+                                  ,
+                                   Mobile = d.MOB
+                               }).ToList();
+                    Search frm = new Search(rec, 4);
+                    frm.ShowDialog();
+                    // Read as dynamic because the rows are an anonymous type built in this method.
+                    dynamic Event = Core.Class.Main.srow;
+                    if (Event != null)
+                    {
+                        // The tax number is appended to the address text only when present; empty
+                        // yields no label.
+                        string gstno = string.IsNullOrEmpty(Event.DataSource.GSTNO) == false ? "GST NO: " + Event.DataSource.GSTNO + "" : "";
+                        txtCust.Text = Convert.ToString(Event.DataSource.Name);
+                        txtCust.Tag = Convert.ToString(Event.DataSource.ID);
+                        txtAddress.Text = Event.DataSource.ADDR + " " + gstno;
+                        txtclientlocation.Text = Event.DataSource.Location;
+                        txtAddress.Tag = Event.DataSource.Email;
+                        // When QtyBehavior is -1 the customer's tax number decides the cess;
+                        // otherwise the shop's registration from the first Companies row does.
+                        if (QtyBehavior == -1)
+                        {
+                            if (!string.IsNullOrEmpty(Event.DataSource.GSTNO))
+                                txtcessper.Text = "0";
+                            else
+                                txtcessper.Text = ((int)Core.Class.Main.Props.Cess).ToString() ?? "";
+                        }
+                        else
+                        {
+                            if (!string.IsNullOrEmpty(ent.Companies.FirstOrDefault().GST))
+                                txtcessper.Text = "0";
+                            else
+                                txtcessper.Text = ((int)Core.Class.Main.Props.Cess).ToString() ?? "";
+                        }
+                        // Reset after use so the next search starts with no selection.
+                        Core.Class.Main.srow = null;
+                        canCloseNow = true;
+                    }
+                    else
+                    {
+                        // No row was chosen, so btnselect_Click_1 runs instead of filling the
+                        // fields.
+                        btnselect_Click_1(sender, new EventArgs());
+                    }
+                    resizegrid();
+
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+    }
+}
