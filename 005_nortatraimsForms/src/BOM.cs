@@ -9,6 +9,7 @@ namespace nortatra.ims.Forms
     using System.Windows.Forms;
     using nortatra.Core.Class;
     using nortatra.Data;
+    using Support = nortatra.Core.Class.Support;
 
     /// <summary>
     /// Bill-of-materials screen whose grid rows are filled from a product search rather than typed

@@ -8,14 +8,10 @@ using System.Windows.Forms.VisualStyles;
 using nortatra.Core;
 using nortatra.Core.Class;
 using nortatra.Data;
-using nortatra.Data.Mapping;
-using nortatra.Data.C1Export;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using C1.Win.C1Chart;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using nortatra.Core.Class.Validation;
+using Support = nortatra.Core.Class.Support;
 namespace nortatra.ims.Forms
 {
    public partial class TransactionReport : nortatra.ims.Forms.Template
@@ -62,7 +58,7 @@ namespace nortatra.ims.Forms
             // Path is relative to the process's current directory, not the executable's folder.
             // Any value other than "0" shows all dates.
             ShowAll=  nortatra.Core.IniFileManager.IniReadValue(System.Environment.CurrentDirectory + "\\settings.ini", "Settings", "ShowAll");
-            if (ShowAll == "1")
+            if (ShowAll != "0")
                 ribbonToggleButton1.Pressed = true;
             else
                 ribbonToggleButton1.Pressed = false;

@@ -285,6 +285,8 @@ namespace SqlServer.StandIn
                     k.Kind = K.Raw; k.Text = s;
                     t.RemoveRange(i + 1, close - i);
                 }
+                else if (call && k.Is("DATEPART"))
+                    DatePart(t, i, next);
                 else if (k.Is("INSERT") && !Sig(t, next, "INTO"))
                     k.Text += " INTO";
                 else if (k.Is("DELETE") && !Sig(t, next, "FROM") && next < t.Count && (t[next].Kind == K.Ident || t[next].Kind == K.Word) && !t[next].Is("TOP"))
@@ -310,6 +312,17 @@ namespace SqlServer.StandIn
             if (Sig(t, a, "AS")) a = NextSig(t, a);
             int at = a < t.Count && (t[a].Kind == K.Ident || t[a].Kind == K.Word) ? a + 1 : j + 1;
             t.Insert(at, new Tok(K.Raw, " ON TRUE"));
+        }
+
+        // DATEPART(day, x) -> CAST(floor(date_part('day', x)) AS integer); dayofyear is 'doy'
+        static void DatePart(List<Tok> t, int i, int open)
+        {
+            int part = NextSig(t, open);
+            if (part >= t.Count || t[part].Kind != K.Word) return;
+            string name = t[part].Text.ToLowerInvariant();
+            t.Insert(MatchingParen(t, open) + 1, new Tok(K.Raw, ") AS integer)"));
+            t[part] = new Tok(K.Str, "'" + (name == "dayofyear" ? "doy" : name) + "'");
+            t[i] = new Tok(K.Raw, "CAST(floor(date_part");
         }
 
         // the type after AS inside CAST( ... )

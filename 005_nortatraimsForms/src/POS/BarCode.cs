@@ -12,7 +12,7 @@ using nortatra.Core.Forms;
 using C1.Win.C1FlexGrid;
 namespace nortatra.ims.Forms.POS
 {
-    public class BarCode : nortatra.ims.Template
+    public class BarCode : nortatra.ims.Forms.Template
     {
         public System.Windows.Forms.ComboBox cboTrnType;
         public System.Windows.Forms.Label label4;
