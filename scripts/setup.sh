@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs what the program needs on a Debian machine (as root), starts PostgreSQL, creates the
-# role and the databases from the schema script, and builds every part.
+# role and the database from the schema script, sets up the PDF printer and builds every part.
 # Settings: NORTATRA_DB (database, default nortatra), NORTATRA_DB_USER / NORTATRA_DB_PASSWORD
 # (default nortatra / nortatra). The same values are in App.config.
 set -euo pipefail
@@ -36,6 +36,9 @@ make_db() {
 if [ "$(psql_su "-c \"select 1 from pg_database where datname='$DB'\"")" != "1" ]; then
   make_db "$DB"
 fi
+
+# The printer stand-in: printed invoices, labels and reports land as PDF files in ~/PDF.
+bash "$root/scripts/printer.sh"
 
 cd "$root"
 dotnet build Nortatra.slnx -nologo -v q -clp:ErrorsOnly

@@ -25,8 +25,20 @@ namespace nortatra.Tests
             using (var c = new NpgsqlConnection($"Host=localhost;Username={cs["User ID"]};Password={cs["Password"]};Database=postgres;Pooling=false"))
             {
                 c.Open();
-                foreach (string sql in new[] { $"DROP DATABASE IF EXISTS {db} WITH (FORCE)", $"CREATE DATABASE {db} TEMPLATE {db}_tpl" })
-                    using (var cmd = new NpgsqlCommand(sql, c)) cmd.ExecuteNonQuery();
+                // An autovacuum worker on the old copy can refuse the forced drop for a moment.
+                for (int attempt = 1; ; attempt++)
+                {
+                    try
+                    {
+                        foreach (string sql in new[] { $"DROP DATABASE IF EXISTS {db} WITH (FORCE)", $"CREATE DATABASE {db} TEMPLATE {db}_tpl" })
+                            using (var cmd = new NpgsqlCommand(sql, c)) cmd.ExecuteNonQuery();
+                        break;
+                    }
+                    catch (PostgresException) when (attempt < 10)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                    }
+                }
             }
             Main.gs_comp_code = 1;
             Main.gs_USERID = 1;

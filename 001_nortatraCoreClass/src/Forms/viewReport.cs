@@ -70,7 +70,9 @@ namespace nortatra.Core.Forms
             foreach (MemoryStream s in streams)
             {
                 s.Position = 0;
-                Image page = Image.FromStream(s);
+                Image page;
+                using (Image rendered = Image.FromStream(s))
+                    page = new Bitmap(rendered);
                 pages.Add(page);
                 pnlPages.Controls.Add(new PictureBox { Image = page, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
             }
