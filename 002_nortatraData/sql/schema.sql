@@ -616,6 +616,10 @@ VALUES (1, 1, 'Admin', 'E001', 1, localtimestamp);
 -- Modules (named after the screens' captions and the invoice types) with the admin's rights.
 INSERT INTO dbo.modules (moduleid, modulename) VALUES
     (1, 'Sales'), (2, 'Purchase'), (3, 'Product Types'), (4, 'Services Types');
+-- The masters screens (issue 5), numbered on after the modules above.
+INSERT INTO dbo.modules (moduleid, modulename)
+SELECT (SELECT max(moduleid) FROM dbo.modules) + n, name FROM unnest(ARRAY['Trans Types', 'Tax', 'Units', 'Products', 'Services',
+    'Client Type', 'Clients', 'Department', 'Designation', 'Employee']) WITH ORDINALITY AS m(name, n);
 INSERT INTO dbo.useraceesspermissions (id, userid, moduleid, "view", "add", edit, "delete")
 SELECT moduleid, 1, moduleid, true, true, true, true FROM dbo.modules;
 
