@@ -11,16 +11,11 @@ using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
-using C1.Win.C1Chart;
 using nortatra.Data;
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Core;
-using nortatra.Core.Business;
-using nortatra.ims.Miscellaneous;
-using nortatra.ims.Miscellaneous.Class;
-using nortatra.ims.Forms.ReportViewers;
 using Microsoft.Reporting.WinForms;
-using StaticService = nortatra.Data.StaticService;
 
 namespace nortatra.ims.Forms
 {

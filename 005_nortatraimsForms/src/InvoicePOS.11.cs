@@ -1,4 +1,5 @@
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Data;
 using System;
 using System.Collections.Generic;

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows.Forms;
 using nortatra.Data;
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using System.Drawing;
 using System.Data.Entity;
 

@@ -1,6 +1,5 @@
 using nortatra.Core;
 using nortatra.Data;
-using nortatra.ims.Classes;
 using C1.Win.C1FlexGrid;
 using System;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using nortatra.ims.Classes;
 using C1.Win.C1FlexGrid;
 
 

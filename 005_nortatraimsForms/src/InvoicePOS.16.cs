@@ -6,15 +6,11 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1SuperTooltip;
 using nortatra.Core.Class;
 using nortatra.Data;
-using C1.Win.C1Command;
-using C1.Win.C1Chart;
-using C1.Win.C1TileControl;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
 
 using nortatra.Core;
 using Microsoft.Reporting.WinForms;
-using Microsoft.Office.Interop.Excel;
 using System.Net.Http;
 using Microsoft.VisualBasic;
 namespace nortatra.ims.Forms

@@ -67,9 +67,12 @@ namespace nortatra.ims.Forms
                         {
                             if (!string.IsNullOrEmpty(txtCust.Text))
                             {
-                                var chk = db.ClientDetails.Where(c => c.COMPID == Main.gs_comp_code && c.PARTY_NAME == txtCust.Text).Select(d => d);
+                                // The picked client is found by its ID (txtCust.Tag), as txtCust
+                                // shows the name followed by the mobile number.
+                                int clientID = Convert.ToInt32(txtCust.Tag);
+                                var chk = db.ClientDetails.Where(c => c.COMPID == Main.gs_comp_code && c.ID == clientID).Select(d => d);
 
-                                // A new client name creates a ClientDetail with the next
+                                // A client not on file creates a ClientDetail with the next
                                 // per-company ID and a ledger account under the sundry debtors
                                 // group. The created account then becomes the counter account for
                                 // this invoice.
@@ -107,10 +110,9 @@ namespace nortatra.ims.Forms
                                 }
                                 else
                                 {
-                                    // An existing client is matched by exact name within the
-                                    // company, and the first match's account is used. Acc_Code
-                                    // must have a value here, or .Value throws and the save rolls
-                                    // back.
+                                    // An existing client is matched by ID within the company, and
+                                    // its account is used. Acc_Code must have a value here, or
+                                    // .Value throws and the save rolls back.
                                     accID = chk.FirstOrDefault().Acc_Code.Value;
                                 }
                             }
@@ -549,10 +551,10 @@ namespace nortatra.ims.Forms
 
                         // The after-save print or preview runs only for QtyBehavior -1. Print and
                         // preview are given the saved bill number through the Tag, unless the
-                        // default action is Clear.
+                        // default action is NoAction.
                         if (QtyBehavior == -1)
                         {
-                            if (Main.Props.DefaultActionAfterSave != DefultAction.Clear)
+                            if (Main.Props.DefaultActionAfterSave != DefultAction.NoAction)
                             {
                                 txtBillno.Tag = txtBillno.Text;
 

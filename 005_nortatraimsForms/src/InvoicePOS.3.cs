@@ -1,4 +1,5 @@
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Data;
 using System;
 using System.Data;
@@ -7,7 +8,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Reporting.WinForms;
 using C1.Win.C1Ribbon;
-using nortatra.Core.SupportClasses;
 using System.Data.Entity;
 
 namespace nortatra.ims.Forms

@@ -7,7 +7,6 @@ using nortatra.Core;
 using nortatra.Core.Class;
 using nortatra.Data;
 using nortatra.ims.Forms;
-using nortatra.ims.Reports;
 using C1.Win.C1Ribbon;
 using Microsoft.Reporting.WinForms;
 

@@ -1,6 +1,5 @@
 using nortatra.Core.Class;
 using nortatra.Data;
-using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
 using System;
 using System.Data.SqlClient;

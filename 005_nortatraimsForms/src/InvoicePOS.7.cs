@@ -5,17 +5,12 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using nortatra.Core.Class;
-using nortatra.Core.Class.Entities;
-using nortatra.Core.Controls;
 using nortatra.Data;
 using nortatra.ims.Class;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
 using Microsoft.Reporting.WinForms;
-using Connection = nortatra.Core.Class.Connection;
-using Items = nortatra.Core.Class.Entities.Items;
 using Main = nortatra.Core.Class.Main;
-using Parties = nortatra.Core.Class.Parties;
 using Support = nortatra.Core.Class.Support;
 
 
@@ -98,8 +93,8 @@ namespace nortatra.ims.Forms
                                 else
                                 {
                                     // Without a stock check, a past sale rate replaces the master
-                                    // rate only when the default-rate setting is on.
-                                    if (Main.Props.UseDefaultItemRate == Answer.Yes)
+                                    // rate only when the default-rate setting is off.
+                                    if (Main.Props.UseDefaultItemRate == Answer.No)
                                     {
                                         var rts = dataContext.Database.SqlQuery<double?>(sqlCommand, pm.ID);
                                         if (rts.Any())

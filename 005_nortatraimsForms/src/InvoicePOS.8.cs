@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using nortatra.Core.DBClass;
 using System.Data.SqlClient;
-using nortatra.Core.cls;
-using nortatra.ims.Forms.Reports;
 using nortatra.Core.Class;
+using nortatra.Core.Forms;
 
 namespace nortatra.ims.Forms
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Linq;
 using nortatra.Data;
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Core.Enum;
 using C1.Win.C1Ribbon;
 using nortatra.ims.Forms.POS;
@@ -56,7 +57,7 @@ namespace nortatra.ims.Forms
                     cborefac.DataSource = _cashCust;
                     cboPType.SelectedIndex = 0;
                 }
-                if (paymode == 3)
+                else if (paymode == 3)
                 {
                     List<fa_coa> _bankCust = _db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
                     cborefac.DataSource = _bankCust;

@@ -70,9 +70,8 @@ namespace nortatra.ims.Forms.POS
             }
             else if (e.KeyValue == 53 || e.KeyValue == 101)
             {
-                // Calling the handler directly sets CancelSave but does not set DialogResult or
-                // close the form.
-                paymode_click(btnclose, new EventArgs());
+                // Acts as the Cancel button: sets CancelSave and closes the form.
+                btnclose.PerformClick();
             }
         }
     }
