@@ -620,6 +620,7 @@ INSERT INTO dbo.modules (moduleid, modulename) VALUES
 INSERT INTO dbo.modules (moduleid, modulename)
 SELECT (SELECT max(moduleid) FROM dbo.modules) + n, name FROM unnest(ARRAY['Trans Types', 'Tax', 'Units', 'Products', 'Services',
     'Client Type', 'Clients', 'Department', 'Designation', 'Employee']) WITH ORDINALITY AS m(name, n);
+INSERT INTO dbo.modules (moduleid, modulename) SELECT max(moduleid) + 1, 'Quotation' FROM dbo.modules;  -- Qtn (issue 8)
 INSERT INTO dbo.useraceesspermissions (id, userid, moduleid, "view", "add", edit, "delete")
 SELECT moduleid, 1, moduleid, true, true, true, true FROM dbo.modules;
 
