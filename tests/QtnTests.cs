@@ -34,11 +34,11 @@ namespace nortatra.Tests
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        /// <summary>Answers the terms dialog (any QtnTC): its first multi-line box, then OK.</summary>
+        /// <summary>Answers the terms dialog: types into its text box, then clicks OK.</summary>
         private static Action<Form> Terms(string text) => f =>
         {
             All(f).OfType<TextBox>().First(t => t.Multiline).Text = text;
-            f.DialogResult = DialogResult.OK;
+            All(f).OfType<Button>().First(b => b.Name == "btnOK").PerformClick();
         };
 
         private static void Edit(Qtn form, int row, string col, string text = null)
