@@ -179,7 +179,7 @@ namespace nortatra.fa.Forms
 				if (MessageBox.Show("Do you want to delete", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes) {
 					using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities()) {
 						if (txtcode.Tag != null) {
-							var ID = Convert.ToInt16(txtcode.Tag);
+							var ID = Convert.ToInt32(txtcode.Tag);
 							// Find takes key values in key order: the first part is fixed at 1 and
 							// the second is the group code, so only a group stored under key part
 							// 1 is found. When none matches, Find returns null and Remove throws,

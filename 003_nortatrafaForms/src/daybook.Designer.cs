@@ -1,5 +1,4 @@
 using nortatra.Core.Class;
-using nortatra.Core.Services;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1,8 +1,7 @@
 using nortatra.Core.Class;
-using nortatra.Core.Model;
-using nortatra.Core.Repositories;
-using nortatra.Core.Services;
+using nortatra.Core.ReportModels;
 using nortatra.Data;
+using Support = nortatra.Core.Class.Support;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -253,9 +252,10 @@ namespace nortatra.fa.Forms
 
 
                     // Net profit is taken from the row with ID 7 of the P&L function, as expenses
-                    // minus income. If there is no such row, .Amt throws, the catch below swallows
-                    // it, and no balance sheet opens.
-                    double? amt = (from d in iMSEntities.fnCalcPandL1(p.FromDate, p.ToDate)
+                    // minus income, from the start of the fiscal year (the balances above run from
+                    // there, whatever the from date). If there is no such row, .Amt throws, the
+                    // catch below swallows it, and no balance sheet opens.
+                    double? amt = (from d in iMSEntities.fnCalcPandL1(Main.gs_Fiscal_Year_start, p.ToDate)
                                   where d.ID == 7
                                   select new { Amt = d.exAmount - d.inAmount }).FirstOrDefault().Amt;
 
@@ -354,7 +354,7 @@ namespace nortatra.fa.Forms
                     // Runs in memory after AsEnumerable. An account is kept only if at least one
                     // of the listed amounts is above zero, so accounts with only zero or negative
                     // amounts are left off the report.
-                    datas = datas.AsEnumerable().Where(d => d.Opcr > 0 || d.Opcr > 0 || d.Prvcr > 0 || d.Prvdr > 0 || d.Curcr > 0 || d.Curdr > 0);
+                    datas = datas.AsEnumerable().Where(d => d.Opcr > 0 || d.Opdr > 0 || d.Prvcr > 0 || d.Prvdr > 0 || d.Curcr > 0 || d.Curdr > 0);
                     System.Data.DataTable dataTable = Support.ConvetToTable(datas.ToList());
                     dataTable.TableName = "Data";
                     list.Add(dataTable);
@@ -413,7 +413,7 @@ namespace nortatra.fa.Forms
                                     Taxable = d.GrossAmt,
                                     InvAmount = d.InvAmount,
                                     dr = gstrType == 1 ? 0 : d.GrossAmt,
-                                    cr = gstrType == 2 ? 0 : d.GrossAmt,
+                                    cr = gstrType == -1 ? 0 : d.GrossAmt,
                                     InvTag = d.InvTag,
                                     QtyBehavior = d.QtyBehavior,
                                     TaxValue = d.TaxValue,
@@ -433,9 +433,9 @@ namespace nortatra.fa.Forms
                     dataTableC.TableName = "company";
                     list.Add(dataTableC);
 
-                    // The heading carries the numeric type, so sales prints as "GSTR--1 Report"
-                    // and purchases as "GSTR-1 Report".
-                    var lst = iMSEntities.Companies.Select(c => new { head = "GSTR-" + gstrType + " Report", ftime = p.FromDate, Totime = p.ToDate}).ToList();
+                    // The heading names the return: sales (-1) print as "GSTR-1 Report" and
+                    // purchases as "GSTR-2 Report".
+                    var lst = iMSEntities.Companies.Select(c => new { head = "GSTR-" + (gstrType == -1 ? 1 : 2) + " Report", ftime = p.FromDate, Totime = p.ToDate}).ToList();
                     System.Data.DataTable table = Support.ConvetToTable(lst);
                     table.TableName = "otherDetails";
                     list.Add(table);
@@ -443,7 +443,7 @@ namespace nortatra.fa.Forms
                     nortatra.Core.Forms.viewReport viewReport = new nortatra.Core.Forms.viewReport();
                     // Unlike the other reports, this one passes true as the last argument and uses
                     // a template path without the FA folder.
-                    viewReport.showReport(list, "rptGST.rdl", "GSTR-" + gstrType , null, true);
+                    viewReport.showReport(list, "rptGST.rdl", "GSTR-" + (gstrType == -1 ? 1 : 2), null, true);
                 }
             }
             catch (Exception ex)

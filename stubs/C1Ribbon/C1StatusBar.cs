@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne C1.Win.C1Ribbon.C1StatusBar: a bar docked at the bottom of the form;
 // LeftPaneItems run from the left edge, RightPaneItems end at the right edge. Buttons in it are
-// flat buttons that raise the item's Click.
+// flat buttons that raise the item's Click. The real bar draws its items itself, so a click on a
+// button is also a click on the bar: the bar's Click is raised first, then the item's.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,6 +54,11 @@ namespace C1.Win.C1Ribbon
         {
             _initializing = false;
             Rebuild();
+        }
+
+        internal void ItemClicked()
+        {
+            OnClick(EventArgs.Empty);
         }
 
         internal IEnumerable<RibbonItem> AllItems()

@@ -154,6 +154,7 @@ namespace C1.Win.C1Ribbon
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
+            (Parent as C1StatusBar)?.ItemClicked();
             _item.ViewClicked(this);
         }
 

@@ -70,7 +70,8 @@ namespace nortatra.Core.Forms
             foreach (MemoryStream s in streams)
             {
                 s.Position = 0;
-                Image page = Image.FromStream(s);
+                // A copy: under Mono a PictureBox does not paint an image still tied to its PNG stream.
+                Image page = new Bitmap(Image.FromStream(s));
                 pages.Add(page);
                 pnlPages.Controls.Add(new PictureBox { Image = page, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
             }

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using nortatra.Data;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Core.Class;
 
 namespace nortatra.fa.Forms.Reports
@@ -43,7 +44,7 @@ namespace nortatra.fa.Forms.Reports
                     
                     // Only accounts with some nonzero balance figure are kept; the query runs once
                     // per ToList below, four times in all.
-                    var q = en.GetTBData(dtpdatef.Value, dtpdatet.Value).Where(d => d.Opcr > 0 || d.Opcr > 0 || d.Prvcr > 0 || d.Prvdr>0 || d.Curcr > 0 || d.Curdr > 0);
+                    var q = en.GetTBData(dtpdatef.Value, dtpdatet.Value).Where(d => d.Opcr > 0 || d.Opdr > 0 || d.Prvcr > 0 || d.Prvdr>0 || d.Curcr > 0 || d.Curdr > 0);
                     var q1 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1001).ToList());
                     q1.TableName = "INCOME";
                    var q2 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1002).ToList());

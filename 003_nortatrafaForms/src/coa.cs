@@ -7,7 +7,7 @@ namespace nortatra.fa.Forms {
     using C1.Win.C1FlexGrid;
     
     
-    public class ChartOfAccountsForm : C1.Win.C1Ribbon.C1RibbonForm {
+    public class coa : C1.Win.C1Ribbon.C1RibbonForm {
         
         private C1.Win.C1FlexGrid.CellStyle cs;
         
@@ -67,7 +67,7 @@ namespace nortatra.fa.Forms {
         
         private System.ComponentModel.IContainer components = null;
 
-        public ChartOfAccountsForm()
+        public coa()
         {
             this.InitializeComponent();
         }
@@ -407,7 +407,7 @@ namespace nortatra.fa.Forms {
                     {
                         if ((this.txtcode.Tag != null))
                         {
-                            short ID = Convert.ToInt16(this.txtcode.Tag);
+                            int ID = Convert.ToInt32(this.txtcode.Tag);
                             // Find takes the composite key in key order, with 1 as the first part
                             // and the code as the second. If no row matches, t is null, and the
                             // next line throws; the catch then shows the generic delete error.
@@ -483,7 +483,7 @@ namespace nortatra.fa.Forms {
         
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChartOfAccountsForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(coa));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.dtstart = new System.Windows.Forms.DateTimePicker();
             this.cboparent = new System.Windows.Forms.ComboBox();
@@ -759,7 +759,7 @@ namespace nortatra.fa.Forms {
             this.chkdb.Text = "Show in Dashboard";
             this.chkdb.UseVisualStyleBackColor = true;
             // 
-            // ChartOfAccountsForm
+            // coa
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -769,7 +769,7 @@ namespace nortatra.fa.Forms {
             this.Controls.Add(this.C1StatusBar1);
             this.Controls.Add(this.groupBox1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "ChartOfAccountsForm";
+            this.Name = "coa";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Chart of Accounts";
