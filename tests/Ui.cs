@@ -75,6 +75,13 @@ namespace nortatra.Tests
         public static void Click(object form, string button) => Field<C1.Win.C1Ribbon.RibbonButton>(form, button).PerformClick();
 
         /// <summary>
+        /// Calls a form's private handler (by default as a click: no sender, empty event args).
+        /// </summary>
+        public static void Invoke(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(form, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+
+        /// <summary>
         /// A private field of a form, for controls the designer keeps private.
         /// </summary>
         public static T Field<T>(object owner, string name)

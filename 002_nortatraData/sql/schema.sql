@@ -96,7 +96,7 @@ CREATE TABLE dbo.modules (
 );
 
 CREATE TABLE dbo.useraceesspermissions (
-    id integer PRIMARY KEY,
+    id serial PRIMARY KEY,
     userid integer REFERENCES dbo.users (userid),
     moduleid integer REFERENCES dbo.modules (moduleid),
     "view" boolean, "add" boolean, edit boolean, "delete" boolean, uguid text
@@ -628,3 +628,4 @@ SELECT moduleid, 1, moduleid, true, true, true, true FROM dbo.modules;
 SELECT setval(pg_get_serial_sequence('dbo.companies', 'id'), (SELECT max(id) FROM dbo.companies));
 SELECT setval(pg_get_serial_sequence('dbo.fa_fiscalsettings', 'id'), (SELECT max(id) FROM dbo.fa_fiscalsettings));
 SELECT setval(pg_get_serial_sequence('dbo.users', 'userid'), (SELECT max(userid) FROM dbo.users));
+SELECT setval(pg_get_serial_sequence('dbo.useraceesspermissions', 'id'), (SELECT max(id) FROM dbo.useraceesspermissions));

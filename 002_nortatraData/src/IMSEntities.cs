@@ -159,12 +159,13 @@ namespace nortatra.Data
             kotLine.Property(d => d.SLNO).HasDatabaseGeneratedOption(None);
             kotLine.HasOptional(d => d.ProductMaster).WithMany(p => p.KOTDetails).HasForeignKey(d => new { d.COMPID, d.ItemID });
 
-            // Module and permission numbers are given as max + 1 (getUAC, AuthManager).
+            // Module numbers are given as max + 1 (getUAC); permission rows are numbered by the
+            // database (AuthManager adds them without a number).
             var module = modelBuilder.Entity<Module>().ToTable("Modules");
             module.HasKey(m => m.ModuleID).Property(m => m.ModuleID).HasDatabaseGeneratedOption(None);
 
             var permission = modelBuilder.Entity<UserAceessPermission>().ToTable("UserAceessPermissions");
-            permission.HasKey(p => p.ID).Property(p => p.ID).HasDatabaseGeneratedOption(None);
+            permission.HasKey(p => p.ID).Property(p => p.ID).HasDatabaseGeneratedOption(Identity);
             permission.HasOptional(p => p.User).WithMany().HasForeignKey(p => p.UserID);
             permission.HasOptional(p => p.Module).WithMany(m => m.UserAceessPermissions).HasForeignKey(p => p.ModuleID);
 

@@ -18,7 +18,7 @@ using System.Xml;
 using nortatra.Core;
 using nortatra.Core.Class;
 using TableDependency.SqlClient;
-using nortatra.Data.Classes;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.frontend
 {
@@ -415,24 +415,24 @@ namespace nortatra.frontend
         void UACSettings()
         {
             
-            rbngroupSetings.Enabled = Main.gs_USERRole == UserType.ADMIN;
-            rbnbtngrpFiscal.Enabled = Main.gs_USERRole == UserType.ADMIN;
+            rbngroupSetings.Enabled = Main.gs_USERRole == UserType.Admin;
+            rbnbtngrpFiscal.Enabled = Main.gs_USERRole == UserType.Admin;
 
-                btnAct.Enabled = Main.gs_USERRole == UserType.ADMIN;
+                btnAct.Enabled = Main.gs_USERRole == UserType.Admin;
             
             {
-                grpBusMaster.Enabled = Main.gs_USERRole == UserType.SALESMAN || Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
-                grpHRMaster.Enabled = Main.gs_USERRole == UserType.SALESMAN || Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
+                grpBusMaster.Enabled = Main.gs_USERRole == UserType.User || Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
+                grpHRMaster.Enabled = Main.gs_USERRole == UserType.User || Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
                 
-                grpAccMaster.Enabled = Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
-                grpCmpMaster.Enabled = Main.gs_USERRole == UserType.ADMIN;
+                grpAccMaster.Enabled = Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
+                grpCmpMaster.Enabled = Main.gs_USERRole == UserType.Admin;
 
-                grpAccReport.Enabled = Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
-                grpRegisterReport.Enabled =  Main.gs_USERRole == UserType.SALESMAN || Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
-                grpTrnReports.Enabled =  Main.gs_USERRole == UserType.SALESMAN || Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
-                grpGSTReport.Enabled = Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
+                grpAccReport.Enabled = Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
+                grpRegisterReport.Enabled =  Main.gs_USERRole == UserType.User || Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
+                grpTrnReports.Enabled =  Main.gs_USERRole == UserType.User || Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
+                grpGSTReport.Enabled = Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
                 
-                grpAccountsHome.Enabled = Main.gs_USERRole == UserType.MANAGER || Main.gs_USERRole == UserType.ADMIN;
+                grpAccountsHome.Enabled = Main.gs_USERRole == UserType.Accountant || Main.gs_USERRole == UserType.Admin;
                 
             }
         }
@@ -486,7 +486,7 @@ namespace nortatra.frontend
 
 
                     var st = nortatra.Core.Class.Main.Props.DashBoard;
-                    if (st == Answer.YES)
+                    if (st == Answer.Yes)
                     {
                         IsMdiContainer = true;
                         dashboard db = new dashboard();

@@ -15,6 +15,7 @@ using nortatra.Data;
 using nortatra.frontend.Forms;
 using nortatra.ims.Forms;
 using System.Diagnostics;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.frontend
 {

@@ -1,18 +1,9 @@
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Ribbon;
-using nortatra.fa.UI;
 using nortatra.Data;
 using nortatra.fa;
 using nortatra.ims;
-using nortatra.Sales;
 using nortatra.Core.Class;
-using nortatra.Options;
-using nortatra.Sales.IMS.FormBase;
-using nortatra.Sales.IMS.Reporting;
-using bridge.Authentication.Days;
-using bridge.Authentication.ExternalParams;
-using bridge.Authentication.ExternalParamsBlended;
-using bridge.Authentication.Users;
 using LiveCharts;
 using LiveCharts.Wpf;
 using Newtonsoft.Json;
@@ -23,13 +14,9 @@ using System.Linq;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Forms;
-using C1.Win.C1Input;
 using System.Transactions;
-using TableDependency.Enums;
 using TableDependency.SqlClient;
-using nortatra.Sales.IMS.WhatsApp;
-using nortatra.fa.invoice;
-using nortatra.Sales.IMS.Resource;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.frontend
 {

@@ -22,7 +22,6 @@ namespace nortatra.frontend
 {
     public partial class MainForm : C1.Win.C1Ribbon.C1RibbonForm
     {
-        private System.ComponentModel.IContainer components;
         private void Print(string InvRDL, int InvNO, int InvTyp)
         {
             try

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Entity;
 using C1.Win.C1Ribbon;
-using C1.Win.C1Input;
 using nortatra.Data;
 using nortatra.Core;
 using nortatra.Core.Class;

@@ -4,6 +4,7 @@ using nortatra.Core.Class;
 using nortatra.Data;
 using System;
 using System.Windows.Forms;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.frontend
 {

@@ -3,6 +3,7 @@ using nortatra.Data;
 using C1.Win.C1Ribbon;
 using System;
 using System.Windows.Forms;
+using Support = nortatra.Core.Class.Support;
 namespace nortatra.frontend
 {
     public partial class Settings : C1RibbonForm
@@ -72,8 +73,8 @@ namespace nortatra.frontend
                     Main.Props.DashBoard = Answer.Yes;
                     Main.Props.DefaultPayMode = nortatra.Core.Class.PayMode.Cash;
                     Main.Props.RateEditable = nortatra.Core.Class.Answer.No;
-                    Main.Props.DefaultActionAfterSave = DefultAction.AddNew;
-                    Main.Props.DefaultBusinessType = BusinessType.TimberBazar;
+                    Main.Props.DefaultActionAfterSave = DefultAction.NoAction;
+                    Main.Props.DefaultBusinessType = BusinessType.Sales;
                     Main.Props.QuotationColorScheme = System.Drawing.ColorTranslator.FromHtml("#808080");
                     propertyGrid1.SelectedObject = Main.Props;
                 }   
@@ -88,8 +89,8 @@ namespace nortatra.frontend
                     Main.Props.DashBoard = Answer.Yes;
                     Main.Props.DefaultPayMode = nortatra.Core.Class.PayMode.Cash;
                     Main.Props.RateEditable = nortatra.Core.Class.Answer.No;
-                    Main.Props.DefaultActionAfterSave = DefultAction.AddNew;
-                    Main.Props.DefaultBusinessType = BusinessType.TimberBazar;
+                    Main.Props.DefaultActionAfterSave = DefultAction.NoAction;
+                    Main.Props.DefaultBusinessType = BusinessType.Sales;
                     Main.Props.QuotationColorScheme = System.Drawing.ColorTranslator.FromHtml("#808080");
                     propertyGrid1.SelectedObject = Main.Props;
                 }           

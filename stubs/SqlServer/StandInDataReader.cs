@@ -75,6 +75,23 @@ namespace SqlServer.StandIn
 
         public override bool Read() => ++_row < Set.Rows.Count;
 
+        /// <summary>Column names, positions and types, as DataTable.Load reads them.</summary>
+        public override System.Data.DataTable GetSchemaTable()
+        {
+            var table = new System.Data.DataTable("SchemaTable");
+            table.Columns.Add("ColumnName", typeof(string));
+            table.Columns.Add("ColumnOrdinal", typeof(int));
+            table.Columns.Add("ColumnSize", typeof(int));
+            table.Columns.Add("DataType", typeof(Type));
+            foreach (string flag in new[] { "AllowDBNull", "IsKey", "IsUnique", "IsAutoIncrement", "IsReadOnly", "IsRowVersion", "IsLong", "IsHidden", "IsExpression", "IsAliased", "IsIdentity" })
+                table.Columns.Add(flag, typeof(bool));
+            foreach (string name in new[] { "BaseColumnName", "BaseTableName", "BaseSchemaName", "BaseCatalogName", "BaseServerName" })
+                table.Columns.Add(name, typeof(string));
+            for (int i = 0; i < FieldCount; i++)
+                table.Rows.Add(GetName(i), i, -1, GetFieldType(i), true, false, false, false, false, false, false, false, false, false, false, GetName(i));
+            return table;
+        }
+
         public override bool NextResult()
         {
             if (_set + 1 >= _sets.Count) return false;

@@ -15,6 +15,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.frontend.Forms
 {
@@ -115,7 +116,7 @@ namespace nortatra.frontend.Forms
             string q4 = "select ROW_NUMBER() OVER (ORDER BY SUM(CASE WHEN t.QtyBehavior = -1 THEN Qty ELSE 0 END) ) AS ROWID, SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) AS InWard, SUM(CASE WHEN t.QtyBehavior = -1 THEN Qty ELSE 0 END) AS Outward, SUM(d.Qty * t.QtyBehavior ) AS Qty, d.ItemID, pm.ProductName,cast( SUM(d.Qty * t.QtyBehavior ) / SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) * 100 AS DECIMAL(18,2)) deadStockPer "+
             " , dbo.UnitMasters.UnitName Unit, dbo.ProductType.TypeName Type "+
             "   FROM dbo.InvoiceMasters AS m INNER JOIN dbo.InvoiceDetails AS d ON m.COMPID = d.COMPID AND m.ID = d.ID AND m.InvTypeID = d.InvTypeID AND m.FISCAL = d.FISCAL INNER JOIN dbo.InvTypes AS t ON m.COMPID = t.COMPID AND m.InvTypeID = t.ID INNER JOIN dbo.ProductMasters AS pm ON d.COMPID = pm.COMPID AND d.ItemID = pm.ID  INNER JOIN dbo.ProductType ON pm.COMPID = dbo.ProductType.COMPID AND pm.TypeID = dbo.ProductType.ID INNER JOIN dbo.UnitMasters ON pm.COMPID = dbo.UnitMasters.COMPID AND pm.UnitID = dbo.UnitMasters.ID WHERE " +
-            " m.InvTypeID in (" + withoutComma + ")" +
+            " pm.TypeID in (" + withoutComma + ")" +
             " and  (CAST( m.InvDate as date) >= '" + fromDt.ToString("yyyy-MM-dd") + "' and CAST( m.InvDate as date) <= '" + toDt.ToString("yyyy-MM-dd") + "')" +
             " GROUP BY d.ItemID, pm.ProductName   , dbo.UnitMasters.UnitName , dbo.ProductType.TypeName    having  SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) >0  order by cast( SUM(d.Qty * t.QtyBehavior ) / SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) * 100 as int) desc    ";
             var Style = c1DeadStock.Styles.Add("NewStyle");
