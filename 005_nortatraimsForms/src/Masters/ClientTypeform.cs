@@ -1,90 +1,14 @@
-using System;
-using System.Linq;
-using System.Windows.Forms;
-using nortatra.Core.Class;
 using nortatra.Data;
-using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.ims.Forms
 {
     /// <summary>
-    /// Client types (ClientType) that clients are grouped by, numbered per company.
+    /// Client types (ClientType) that clients are grouped by.
     /// </summary>
-    public partial class ClientTypeform : Template
+    public class ClientTypeform : CodeNameMaster<ClientType>
     {
-        public ClientTypeform()
+        public ClientTypeform() : base("Client Type", "Client type", "Type_Name")
         {
-            InitializeComponent();
-            Class.Support.setUAC(this);
-        }
-
-        public void NewEntry()
-        {
-            using (var db = new IMSEntities())
-                txtcode.Text = ((db.ClientTypes.Where(c => c.COMPID == Main.gs_comp_code).Max(c => (int?)c.ID) ?? 0) + 1).ToString();
-            // A null Tag marks a new record, so the next save inserts rather than updates.
-            txtcode.Tag = null;
-            txtname.Text = "";
-        }
-
-        private void btnNew_Click(object sender, EventArgs e) => NewEntry();
-
-        private void btnSave_Click(object sender, EventArgs e)
-        {
-            if (txtname.Text.Trim() == "") { MessageBox.Show("Enter a name"); return; }
-            try
-            {
-                using (var db = new IMSEntities())
-                {
-                    int id = Convert.ToInt32(txtcode.Text);
-                    var u = txtcode.Tag == null ? db.ClientTypes.Add(new ClientType { COMPID = Main.gs_comp_code, ID = id })
-                        : db.ClientTypes.Single(d => d.COMPID == Main.gs_comp_code && d.ID == id);
-                    u.Type_Name = txtname.Text.Trim();
-                    db.SaveChanges();
-                }
-                NewEntry();
-            }
-            catch (Exception ex)
-            {
-                Support.ShowError(ex);
-            }
-        }
-
-        private void btnsearch_Click(object sender, EventArgs e)
-        {
-            using (var db = new IMSEntities())
-                new Search(db.ClientTypes.Where(c => c.COMPID == Main.gs_comp_code).OrderBy(c => c.Type_Name).Select(c => new { c.ID, c.Type_Name }).ToList()).ShowDialog();
-            // Nothing picked leaves the form as it was.
-            if (Main.srow == null) return;
-            txtcode.Text = Convert.ToString(Main.srow.DataSource.ID);
-            txtcode.Tag = Main.srow.DataSource.ID;
-            txtname.Text = Main.srow.DataSource.Type_Name;
-        }
-
-        private void btnDel_Click(object sender, EventArgs e)
-        {
-            if (txtcode.Tag == null) { MessageBox.Show("No entry selected"); return; }
-            if (MessageBox.Show("Do you want to delete", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
-            try
-            {
-                using (var db = new IMSEntities())
-                {
-                    int id = Convert.ToInt32(txtcode.Tag);
-                    db.ClientTypes.Remove(db.ClientTypes.Single(d => d.COMPID == Main.gs_comp_code && d.ID == id));
-                    db.SaveChanges();
-                }
-                NewEntry();
-            }
-            catch (Exception)
-            {
-                // One that clients refer to is kept (the database refuses to remove it).
-                MessageBox.Show("Error in deleting entry: it may be in use");
-            }
-        }
-
-        private void ClientTypeform_Load(object sender, EventArgs e)
-        {
-            NewEntry();
         }
     }
 }
