@@ -185,13 +185,14 @@ namespace nortatra.Tests
         }
 
         [Fact]
-        public void AuthManager_saves_a_permission_that_getUAC_reads()
+        public void AuthManager_saves_a_permission_and_the_All_Module_row_sets_it_on_every_module_as_getUAC_reads()
         {
             using (var db = new IMSEntities())
             {
                 db.Users.Add(new User { UserName = "clerk", Password = Support.GetMd5Hash("clerk") });
                 db.SaveChanges();
             }
+            Ui.Messages.Clear();
             Ui.Run(() =>
             {
                 var a = new AuthManager();
@@ -202,13 +203,22 @@ namespace nortatra.Tests
                 var flex = Ui.Field<C1FlexGrid>(a, "flex");
                 int row = Enumerable.Range(2, flex.Rows.Count - 2).Single(r => (string)flex[r, "ModuleName"] == "Units");
                 flex.StartEditing(row, flex.Cols["ADD"].Index);
+                Assert.Equal("All Module", flex[1, "ModuleName"]);
+                flex.StartEditing(1, flex.Cols["EDIT"].Index);
                 a.Dispose();
             });
+            Assert.Empty(Ui.Messages);
             int clerk;
-            using (var db = new IMSEntities()) clerk = db.Users.Single(u => u.UserName == "clerk").UserId;
+            string[] modules;
+            using (var db = new IMSEntities())
+            {
+                clerk = db.Users.Single(u => u.UserName == "clerk").UserId;
+                modules = db.Modules.Select(m => m.ModuleName).ToArray();
+            }
             Main.gs_USERID = clerk;
             Assert.True(nortatra.ims.Class.Support.getUAC("Units").ADD);
-            Assert.False(nortatra.ims.Class.Support.getUAC("Units").EDIT);
+            Assert.False(nortatra.ims.Class.Support.getUAC("Tax").ADD);
+            Assert.All(modules, m => Assert.True(nortatra.ims.Class.Support.getUAC(m).EDIT));
         }
 
         [Fact]

@@ -215,7 +215,7 @@ namespace nortatra.Tests
         }
 
         [Fact]
-        public void With_stock_check_a_sale_takes_the_batch_rate_and_refuses_more_than_the_stock()
+        public void With_stock_check_a_sale_takes_the_batch_rate_and_a_line_beyond_the_stock_counts_nothing()
         {
             Main.Props.StockCheck = Answer.Yes;
             Purchase();
@@ -225,11 +225,19 @@ namespace nortatra.Tests
                 var f = Open(1);
                 Edit(f, 1, "code", "1");
                 Assert.Equal(120.0, Grid(f)[1, "rate"]);
-                Edit(f, 1, "qty", "6");
-                Assert.Equal(0.0, Grid(f)[1, "qty"]);
+                Edit(f, 2, "code", "1");
+                Edit(f, 2, "qty", "6");
+                Assert.Equal(new object[] { 0.0, 0.0 }, new[] { Grid(f)[2, "qty"], Grid(f)[2, "totAmt"] });
+                Assert.Equal("141.60", f.txtTotnetamt.Text);
+                Tile(f, "btnActSave");
                 f.Close();
-            });
+            }, onDialog: Answers());
             Assert.Equal(new[] { "No stock available" }, Ui.Messages);
+            using (var db = new IMSEntities())
+            {
+                Assert.Equal(141.6, db.InvoiceMasters.Single(i => i.InvTypeID == 1).NetAmount.Value, 2);
+                AssertBalanced(db, 7, 1);
+            }
         }
 
         [Fact]

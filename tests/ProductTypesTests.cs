@@ -15,6 +15,7 @@ namespace nortatra.Tests
         {
             string picture = Path.Combine(Path.GetTempPath(), "teak.png");
             File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "placeholder.png"), picture, true);
+            string stored = Path.Combine(Path.GetDirectoryName(typeof(ProductTypes).Assembly.Location), "Images", "Products", "PR_TYP_1.png");
             Ui.Run(() =>
             {
                 var form = new ProductTypes();
@@ -33,23 +34,25 @@ namespace nortatra.Tests
                 var timber = db.ProductTypes.Single(t => t.ID == 1);
                 Assert.Equal("Timber", timber.TypeName);
                 Assert.Equal("PR_TYP_1.png", timber.TypeImagePath);
-                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(ProductTypes).Assembly.Location), "Images", "Products", "PR_TYP_1.png")));
+                Assert.True(File.Exists(stored));
                 Assert.Equal(new[] { "Plywood", "Timber" }, db.ProductTypes.Select(t => t.TypeName).OrderBy(n => n).ToArray());
             }
 
+            // Renaming a type found by Search keeps its stored picture whole.
             Ui.Run(() =>
             {
                 var form = new ProductTypes();
                 form.Show();
                 Ui.Click(form, "btnsearch");
-                Assert.Equal("Plywood", form.txtname.Text);
-                form.txtname.Text = "Marine Plywood";
+                Assert.Equal("Timber", form.txtname.Text);
+                form.txtname.Text = "Teak";
                 Ui.Click(form, "btnSave");
                 Assert.Null(form.txtcode.Tag);
                 form.Close();
-            }, onDialog: f => { Ui.Field<TextBox>(f, "txtFind").Text = "ply"; ((Search)f).Pick(); });
+            }, onDialog: f => { Ui.Field<TextBox>(f, "txtFind").Text = "tim"; ((Search)f).Pick(); });
             using (var db = new IMSEntities())
-                Assert.Equal("Marine Plywood", db.ProductTypes.Single(t => t.ID == 2).TypeName);
+                Assert.Equal("Teak", db.ProductTypes.Single(t => t.ID == 1).TypeName);
+            Assert.Equal(new FileInfo(picture).Length, new FileInfo(stored).Length);
 
             Ui.Run(() =>
             {
@@ -59,7 +62,7 @@ namespace nortatra.Tests
                 Assert.Equal("2", form.txtcode.Tag);
                 Ui.Click(form, "btnDel");
                 form.Close();
-            }, DialogResult.Yes, f => { Ui.Field<TextBox>(f, "txtFind").Text = "marine"; ((Search)f).Pick(); });
+            }, DialogResult.Yes, f => { Ui.Field<TextBox>(f, "txtFind").Text = "ply"; ((Search)f).Pick(); });
             using (var db = new IMSEntities())
                 Assert.Equal(new[] { 1 }, db.ProductTypes.Select(t => t.ID).ToArray());
         }

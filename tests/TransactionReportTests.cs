@@ -28,6 +28,11 @@ namespace nortatra.Tests
         {
             PostedInvoices.Masters();
             PostedInvoices.Post(1, 1, DateTime.Today, 0, 0, (1, 2, 50));
+            using (var db = new IMSEntities())
+            {
+                db.InvoiceMasters.Single(i => i.ID == 1).RoundOff = -0.25;
+                db.SaveChanges();
+            }
             PostedInvoices.Post(2, 1, DateTime.Today, 1, 100, (2, 1, 200));
             PostedInvoices.Post(3, 1, DateTime.Today.AddDays(-3), 1, 0, (1, 1, 50));
             PostedInvoices.Post(1, 2, DateTime.Today, 1, 0, (2, 4, 200));
@@ -43,7 +48,8 @@ namespace nortatra.Tests
                     form.Show();
                     var grd = Ui.Field<C1FlexGrid>(form, "grd");
                     Assert.Equal(3, grd.Rows.Count - 1);
-                    Assert.Equal(new[] { 118.0, 118, 0 }, Figures(grd, 1));
+                    // A cash invoice is paid in full, its round-off included.
+                    Assert.Equal(new[] { 117.75, 117.75, 0 }, Figures(grd, 1));
                     Assert.Equal(new[] { 236.0, 100, 136 }, Figures(grd, 2));
                     Assert.Equal(new[] { 59.0, 0, 59 }, Figures(grd, 3));
                     var showAll = Ui.Field<C1.Win.C1Ribbon.RibbonToggleButton>(form, "ribbonToggleButton1");

@@ -261,14 +261,14 @@ namespace nortatra.ims.Forms
                             // Looks for a selling rate whose remaining stock (purchases minus
                             // sales, signed by QtyBehavior) covers the quantity already on the
                             // grid for this code and rate. No row means the stock cannot cover it,
-                            // so the qty is reset to 0.
+                            // so the qty is reset to 0 and the line is worked out below with it.
                             string readRateQry = "SELECT id.sRate AS Rate FROM dbo.InvoiceDetails AS id INNER JOIN dbo.InvTypes AS iT ON id.COMPID = iT.COMPID AND id.InvTypeID = iT.ID GROUP BY id.sRate, id.ItemID HAVING (id.ItemID = @p0) and id.sRate = @p1 AND (SUM(id.Qty * iT.QtyBehavior) >= @p2) ";
                             var rateQry = NortatraEntities.Database.SqlQuery<double?>(readRateQry, Convert.ToString(grd[e.Row, "code"]), rat, qty);
                             if (!rateQry.Any())
                             {
                                 grd[e.Row, "qty"] = 0;
                                 e.Cancel = true;
-                                throw new Exception("No stock available");
+                                Core.Class.Support.ShowError(new Exception("No stock available"));
                             }
                         }
                     }
@@ -320,8 +320,8 @@ namespace nortatra.ims.Forms
 
             catch (Exception ex)
             {
-                // Every failure, "No stock available" included, ends up here and is shown to the
-                // user. Cells already written before the throw keep their values.
+                // Every failure ends up here and is shown to the user. Cells already written
+                // before the throw keep their values.
                 Core.Class.Support.ShowError(ex);
             }
         }

@@ -95,8 +95,9 @@ namespace nortatra.ims.Forms
                         // overwrites it.
                         imageName = "PR_TYP_" + ID.ToString() + ext;
                         imagePath = destinationDirectory + imageName;
-                        // Copy the file to the new destination folder. If the file already exists copy it overwitting the existing copy.
-                        System.IO.File.Copy(piclog.ImageLocation, imagePath, true);
+                        // Copy the file to the new destination folder, unless it is the stored file that Search loaded. If the file already exists copy it overwitting the existing copy.
+                        if (piclog.ImageLocation != System.IO.Path.Combine(destinationDirectory, imageName))
+                            System.IO.File.Copy(piclog.ImageLocation, imagePath, true);
 
                     }
                     catch (Exception ex)

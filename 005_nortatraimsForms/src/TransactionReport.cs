@@ -101,7 +101,7 @@ namespace nortatra.ims.Forms
                           Accounts = new List<int> { 3, 5 };
                         }
 
-                   // Paid so far: pay modes 0 and 3 count the full NetAmount as paid. Other modes
+                   // Paid so far: pay modes 0 and 3 count NetAmount plus round-off as paid. Other modes
                    // sum tot_dr of journal headers tied to this invoice by ref_no and jv_refgroup,
                    // for the same year, company and journal types. The cast to double? lets Sum
                    // over no rows give null, which ?? turns into 0 instead of a query error.
@@ -119,7 +119,7 @@ namespace nortatra.ims.Forms
                                      Ref = e.Name,
                                     Amount = d.NetAmount,
                                     Transactions = (d.PayMode == 0 || d.PayMode == 3)
-                                        ? (double)d.NetAmount :
+                                        ? (double)d.NetAmount + (d.RoundOff ?? 0) :
                                     ((double?)(from d1 in db.fa_jh
                                      where
                                          d1.jv_fy == FiscalYear && d1.ref_no == d.ID && d1.jv_refgroup == d.InvTypeID && d1.comp_code == Main.gs_comp_code &&
