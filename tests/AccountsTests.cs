@@ -477,7 +477,7 @@ namespace nortatra.Tests
                 var f = new firmProfile();
                 f.Show();
                 Assert.Equal("Nortatra", Ui.Field<TextBox>(f, "txtname").Text);
-                foreach (var (box, text) in new[] { ("txtname", "Nortatra Timbers"), ("txtaddress", "12 Mill Road, Kochi"), ("txtphone", "0484 2200"), ("txtmobile", "98470 12345"), ("txtemail", "a@nt.in"), ("txtweb", "nt.in"), ("txtgst", "32ABCDE1234F1Z5"), ("txtpan", "ABCDE1234F"), ("txtbank", "SBI Kochi, IFSC SBIN0001"), ("txtaccno", "123456789") })
+                foreach (var (box, text) in new[] { ("txtname", "Nortatra Timbers"), ("txtaddress", "12 Mill Road, Kochi"), ("txtphone", "0484 2200"), ("txtmobile", "98470 12345"), ("txtemail", "a@nt.in"), ("txtweb", "nt.in"), ("txtgst", "32ABCDE1234F1Z5"), ("txtpan", "ABCDE1234F"), ("txtbank", "SBI Kochi, IFSC SBIN0001"), ("txtaccno", "00123456789012") })
                     Ui.Field<TextBox>(f, box).Text = text;
                 Ui.Field<PictureBox>(f, "piclogo").ImageLocation = logo;
                 Ui.Click(f, "btnSave");
@@ -486,8 +486,8 @@ namespace nortatra.Tests
             using (var db = new IMSEntities())
             {
                 var c = db.Companies.Find(1);
-                Assert.Equal(("Nortatra Timbers", "12 Mill Road, Kochi", "0484 2200", "98470 12345", "a@nt.in", "nt.in", "32ABCDE1234F1Z5", "ABCDE1234F", "SBI Kochi, IFSC SBIN0001", 123456789),
-                    (c.Name, c.Address, c.Phone, c.Mobile, c.Email, c.Website_addres, c.GST, c.Pan_no, c.BankDetails, c.BankAccNo.Value));
+                Assert.Equal(("Nortatra Timbers", "12 Mill Road, Kochi", "0484 2200", "98470 12345", "a@nt.in", "nt.in", "32ABCDE1234F1Z5", "ABCDE1234F", "SBI Kochi, IFSC SBIN0001", "00123456789012"),
+                    (c.Name, c.Address, c.Phone, c.Mobile, c.Email, c.Website_addres, c.GST, c.Pan_no, c.BankDetails, c.BankAccNo));
                 Assert.Equal(File.ReadAllBytes(logo), c.LogoImg);
                 Assert.Null(c.BankUPIQR);
             }

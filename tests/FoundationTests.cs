@@ -69,6 +69,12 @@ namespace nortatra.Tests
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("Teak Plank", pdf);
             Assert.Contains("Sales Register", pdf);
+
+            // Printing twice on one instance renders its pages into the same temp files again.
+            using (var printer = new PrintReport())
+                for (int copy = 0; copy < 2; copy++)
+                    Assert.Equal("success", printer.Run(new List<DataTable> { table }, "Invoice.rdlc", "FoundationTestPrint", "Orginal",
+                        new PrintReport.deviceinfo { reportType = "Image", OutputFormat = "EMF", PageWidth = 8.27, PageHeight = 11.69 }));
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace nortatra.Core.Class
 {
@@ -41,10 +42,11 @@ namespace nortatra.Core.Class
         private void Export(LocalReport report, deviceinfo dinfo)
         {
             // Page sizes and margins are in inches, e.g. a PageWidth of 8.27 becomes "8.27in".
-            string deviceInfo = string.Format("<DeviceInfo>  <OutputFormat>{0}</OutputFormat>  <PageWidth>{1}in</PageWidth>  <PageHeight>{2}in</PageHeight>  <MarginTop>{3}in</MarginTop>  <MarginLeft>{4}in</MarginLeft>  <MarginRight>{5}in</MarginRight>  <MarginBottom>{6}in</MarginBottom></DeviceInfo>", dinfo.OutputFormat, dinfo.PageWidth, dinfo.PageHeight, dinfo.MarginTop, dinfo.MarginLeft, dinfo.MarginRight, dinfo.MarginBottom);
+            string deviceInfo = string.Format(CultureInfo.InvariantCulture, "<DeviceInfo>  <OutputFormat>{0}</OutputFormat>  <PageWidth>{1}in</PageWidth>  <PageHeight>{2}in</PageHeight>  <MarginTop>{3}in</MarginTop>  <MarginLeft>{4}in</MarginLeft>  <MarginRight>{5}in</MarginRight>  <MarginBottom>{6}in</MarginBottom></DeviceInfo>", dinfo.OutputFormat, dinfo.PageWidth, dinfo.PageHeight, dinfo.MarginTop, dinfo.MarginLeft, dinfo.MarginRight, dinfo.MarginBottom);
             
             // A fresh list per export, so pages from an earlier render are never printed again;
-            // the old streams are not closed here.
+            // the old streams are closed first, so their temp files can be written anew.
+            Dispose();
             m_streams = new List<Stream>();
             Warning[] warnings;
             report.Render(dinfo.reportType, deviceInfo, CreateStream, out warnings);            
@@ -134,7 +136,7 @@ namespace nortatra.Core.Class
                 string[] streamIds;
                 Warning[] warnings;
 
-                string deviceInfo = $@"<DeviceInfo>
+                string deviceInfo = FormattableString.Invariant($@"<DeviceInfo>
                   <OutputFormat>{dinfo.OutputFormat}</OutputFormat>
                   <PageWidth>{dinfo.PageWidth}in</PageWidth>
                   <PageHeight>{dinfo.PageHeight}in</PageHeight>
@@ -142,7 +144,7 @@ namespace nortatra.Core.Class
                   <MarginLeft>{dinfo.MarginLeft}in</MarginLeft>
                   <MarginRight>{dinfo.MarginRight}in</MarginRight>
                   <MarginBottom>{dinfo.MarginBottom}in</MarginBottom>
-                </DeviceInfo>";
+                </DeviceInfo>");
 
                 byte[] pdfData = report.Render(
                     dinfo.reportType, deviceInfo, out mime, out encoding,
@@ -183,8 +185,8 @@ namespace nortatra.Core.Class
         /// </summary>
         private void PrintPage(object sender, PrintPageEventArgs ev)
         {
-            Metafile pageImage = new Metafile(m_streams[m_currentPageIndex]);
-            ev.Graphics.DrawImage(pageImage, ev.PageBounds);
+            using (Metafile pageImage = new Metafile(m_streams[m_currentPageIndex]))
+                ev.Graphics.DrawImage(pageImage, ev.PageBounds);
             m_currentPageIndex++;
             ev.HasMorePages = (m_currentPageIndex < m_streams.Count);
         }

@@ -110,11 +110,7 @@ namespace nortatra.Data
         public string Email { get; set; }
         public string Website_addres { get; set; }
         public string BankDetails { get; set; }
-        /// <summary>
-        /// An int account number drops leading zeros and overflows past 2,147,483,647, so longer
-        /// numbers will not fit.
-        /// </summary>
-        public Nullable<int> BankAccNo { get; set; }
+        public string BankAccNo { get; set; }
         public string IFSC_code { get; set; }
         public string Pan_no { get; set; }
         public string Tin_no { get; set; }

@@ -76,7 +76,7 @@ namespace nortatra.fa.Forms
                     c.GST = txtgst.Text;
                     c.Pan_no = txtpan.Text;
                     c.BankDetails = txtbank.Text;
-                    c.BankAccNo = string.IsNullOrWhiteSpace(txtaccno.Text) ? (int?)null : Convert.ToInt32(txtaccno.Text);
+                    c.BankAccNo = string.IsNullOrWhiteSpace(txtaccno.Text) ? null : txtaccno.Text;
                     c.LogoImg = ToBytes(piclogo, c.LogoImg);
                     c.BankUPIQR = ToBytes(picqr, c.BankUPIQR);
                     c.ReportBackGround = ToBytes(picbg, c.ReportBackGround);
