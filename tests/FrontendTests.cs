@@ -106,6 +106,20 @@ namespace nortatra.Tests
                 Assert.True(Ui.Field<RibbonGroup>(main, "grpBusMaster").Enabled);
                 Assert.False(Ui.Field<RibbonGroup>(main, "grpAccReport").Enabled);
                 Assert.False(Ui.Field<RibbonGroup>(main, "rbngroupSetings").Enabled);
+                Assert.Equal("Purchase etc...", Ui.Field<RibbonButton>(main, "btnpurReg").ToolTip);
+                Assert.Equal("Sales etc...", Ui.Field<RibbonButton>(main, "btnsReg").ToolTip);
+            });
+            using (var db = new IMSEntities())
+            {
+                var clerk = db.Users.Add(new User { UserName = "clerk", Password = Support.GetMd5Hash("clerk") });
+                db.UserAceessPermissions.Add(new UserAceessPermission { User = clerk, ModuleID = 1, VIEW = true });
+                db.SaveChanges();
+                Main.gs_USERID = clerk.UserId;
+            }
+            WithMainForm(main =>
+            {
+                Assert.DoesNotContain(Ui.Field<RibbonGroup>(main, "grpTrnHomeIn").Items, i => i.Name == "rbutton_2");
+                Assert.Contains(Ui.Field<RibbonGroup>(main, "grpTrnHomeOut").Items, i => i.Name == "rbutton_1");
             });
         }
 
@@ -219,6 +233,8 @@ namespace nortatra.Tests
             Assert.True(nortatra.ims.Class.Support.getUAC("Units").ADD);
             Assert.False(nortatra.ims.Class.Support.getUAC("Tax").ADD);
             Assert.All(modules, m => Assert.True(nortatra.ims.Class.Support.getUAC(m).EDIT));
+            using (var db = new IMSEntities())
+                Assert.False(db.UserAceessPermissions.Any(p => p.ModuleID == 0));
         }
 
         [Fact]
@@ -253,9 +269,13 @@ namespace nortatra.Tests
             {
                 var chart = new dashboard2("");
                 chart.Show();
-                var series = Ui.Field<LiveCharts.WinForms.CartesianChart>(chart, "cartesianChart2").Series;
-                Assert.Equal(new[] { 8.0 }, ((LiveCharts.Wpf.ColumnSeries)series[0]).Values.ToArray());
+                var cartesian = Ui.Field<LiveCharts.WinForms.CartesianChart>(chart, "cartesianChart2");
+                var series = cartesian.Series;
+                Assert.Equal(new[] { "Hinge", "Lock" }, cartesian.AxisX[0].Labels);
+                Assert.Equal(new[] { 8.0, 0.0 }, ((LiveCharts.Wpf.ColumnSeries)series[0]).Values.ToArray());
                 Assert.Equal(new[] { 10.0, 4.0 }, ((LiveCharts.Wpf.ColumnSeries)series[1]).Values.ToArray());
+                chart.txtrecords.Text = "";
+                Ui.Field<Button>(chart, "button1").PerformClick();
                 chart.Dispose();
 
                 var dead = new dashboard2("deadStock");
@@ -265,6 +285,16 @@ namespace nortatra.Tests
                 var grd = Ui.Field<C1FlexGrid>(dead, "c1DeadStock");
                 Assert.Equal("Lock", grd[1, "ProductName"]);
                 Assert.Equal(2, grd.Rows.Count);
+                dead.txtrecords.Text = "101";
+                Ui.Field<Button>(dead, "button1").PerformClick();
+                Assert.Equal(1, grd.Rows.Count);
+                dead.txtrecords.Text = "";
+                Ui.Field<Button>(dead, "button1").PerformClick();
+                dead.txtrecords.Text = "0";
+                var types = Ui.Field<C1FlexGrid>(dead, "grd");
+                for (int r = 1; r < types.Rows.Count; r++) types[r, "Chk"] = false;
+                Ui.Field<Button>(dead, "button1").PerformClick();
+                Assert.Equal(1, grd.Rows.Count);
                 dead.Dispose();
 
                 var trn = new dashboard2("Transaction");
@@ -279,6 +309,7 @@ namespace nortatra.Tests
                 report.Dispose();
                 trn.Dispose();
             });
+            Assert.Equal(2, Ui.Messages.Count);
         }
 
         [Fact]

@@ -98,7 +98,7 @@ CREATE TABLE dbo.modules (
 CREATE TABLE dbo.useraceesspermissions (
     id serial PRIMARY KEY,
     userid integer REFERENCES dbo.users (userid),
-    moduleid integer, -- 0 for the "All Module" row that Tools › UAC saves too
+    moduleid integer, -- a dbo.modules moduleid
     "view" boolean, "add" boolean, edit boolean, "delete" boolean, uguid text
 );
 

@@ -516,7 +516,7 @@ namespace nortatra.frontend
                 }
                 catch (Exception ex)
                 {
-
+                    Support.ShowError(ex);
                 }
             }
         }

@@ -101,10 +101,10 @@ namespace nortatra.frontend
                 reportData.Add(Comptab);
 
                 // invMaster table
-                double amt = Convert.ToDouble(0);
+                double amt = Convert.ToDouble(db.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year).Select(d => d.NetAmount).FirstOrDefault());
                 string amtWords = Support.NumberToText(Convert.ToInt32(Math.Round(amt)), true, false);
                 // AsEnumerable makes the join and the string work below run in memory. A null
-                // ClientAddress would throw on Replace.
+                // ClientAddress is taken as empty.
                 var InvMaster = db.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year).AsEnumerable()
                     .Join(db.InvTypes, d => d.InvTypeID, i => i.ID, (d, i) => new
                 {
@@ -112,7 +112,7 @@ namespace nortatra.frontend
                     InvDate=d.InvDate,
                     VchNo=d.VchNo,
                     ClientName=d.ClientName,
-                    ClientAddress = d.ClientAddress.Replace('\n',' ').Replace("GST NO:","\nGST NO:"),
+                    ClientAddress = (d.ClientAddress ?? "").Replace('\n',' ').Replace("GST NO:","\nGST NO:"),
                     ClientLocation=d.ClientLocation,
                     GrossAmount=d.GrossAmount,
                     GrossTax=d.GrossTax,

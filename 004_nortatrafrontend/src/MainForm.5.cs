@@ -30,7 +30,7 @@ namespace nortatra.frontend
                 var ds = SetUpReportData(InvNO, InvTyp);
 
                 // Copy i is labelled ltype[i], so the first copy is "Orginal" and the second
-                // "Duplicate".
+                // "Duplicate"; copies after the fourth keep the last label.
                 string[] ltype = { "Orginal", "Duplicate", "Triplicate", "Quadruplicate" };
 
                 string _noofCopy = Main.Props.NoofPrints.ToString();
@@ -41,7 +41,7 @@ namespace nortatra.frontend
                     using (var pr = new PrintReport())
                     {
 
-                        var cc = ltype[i];
+                        var cc = ltype[Math.Min(i, ltype.Length - 1)];
 
                         List<rptParams> report = new List<rptParams>();
                         // run report

@@ -232,15 +232,13 @@ namespace nortatra.frontend
                 using (var context = new IMSEntities())
                 {
 
-                    // With no Companies row, FirstOrDefault returns null and reading Name throws.
-                    // The catch then skips every later step in this block: tooltips, business type
-                    // and captions.
-                    nortatra.Core.Class.Main.gs_CompanyName = context.Companies.FirstOrDefault().Name;
+                    // With no Companies row the company name is null; the later steps still run.
+                    nortatra.Core.Class.Main.gs_CompanyName = context.Companies.FirstOrDefault()?.Name;
 
-                    var strsql = "SELECT t.*  FROM dbo.Modules AS m INNER JOIN dbo.InvTypes AS t ON m.ModuleName = t.InvTypeName INNER JOIN dbo.UserAceessPermissions AS uap ON m.ModuleID = uap.ModuleID WHERE (uap.UserID = 2828) AND (uap.[VIEW] = 1)";
+                    var strsql = "SELECT t.*  FROM dbo.Modules AS m INNER JOIN dbo.InvTypes AS t ON m.ModuleName = t.InvTypeName INNER JOIN dbo.UserAceessPermissions AS uap ON m.ModuleID = uap.ModuleID WHERE (uap.UserID = @p0) AND (uap.[VIEW] = 1)";
                     // SqlQuery is deferred, so each Where/Any/Select below runs the SQL against
                     // the database again.
-                    var r = context.Database.SqlQuery<nortatra.Data.InvType>(strsql);
+                    var r = context.Database.SqlQuery<nortatra.Data.InvType>(strsql, Main.gs_USERID);
                     // QtyBehavior 1 types feed InWards and -1 types feed OutWards; 0 types are in
                     // neither. Names are joined with "/", so types "A" and "B" give "A/B". If the
                     // user has no type in a group, that string keeps its earlier value.
@@ -264,8 +262,8 @@ namespace nortatra.frontend
                     {
                     }
 
-                    btnpurReg.ToolTip = Main.OutWards + " etc...";
-                    btnsReg.ToolTip = Main.InWards + " etc...";
+                    btnpurReg.ToolTip = Main.InWards + " etc...";
+                    btnsReg.ToolTip = Main.OutWards + " etc...";
 
                     btntrnOutward.ToolTip = Main.OutWards + " etc...";
                     btntrnInward.ToolTip = Main.InWards + " etc...";
@@ -290,8 +288,9 @@ namespace nortatra.frontend
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ex.ShowError();
             }
             try
             {
@@ -318,7 +317,7 @@ namespace nortatra.frontend
                         var rest = "SELECT uap.ID  FROM dbo.Modules AS m INNER JOIN dbo.InvTypes AS t ON m.ModuleName = t.InvTypeName INNER JOIN dbo.UserAceessPermissions AS uap ON m.ModuleID = uap.ModuleID WHERE (t.InvTypeName = @p0) AND (uap.UserID = @p1)  AND (uap.[VIEW] = 1)  ";
                         var re = context.Database.SqlQuery<int>(rest, item.InvTypeName ?? "", Main.gs_USERID);
 
-                        if (re.Any()) { }
+                        if (!re.Any()) continue;
                         RibbonButton ribb = new RibbonButton();
                         // The name is unique per button only as long as invoice type IDs are
                         // unique.
@@ -370,8 +369,9 @@ namespace nortatra.frontend
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ex.ShowError();
             }
         }
 

@@ -94,7 +94,8 @@ namespace nortatra.frontend
                     Main.Props.QuotationColorScheme = System.Drawing.ColorTranslator.FromHtml("#808080");
                     propertyGrid1.SelectedObject = Main.Props;
                 }           
-                
+                propertyGrid1.SelectedObject = Main.Props;
+                ex.ShowError();
             }
         }
 
@@ -124,22 +125,21 @@ namespace nortatra.frontend
                         {
                             int count = section.ConnectionStrings.Count;
 
-                            System.Configuration.ConnectionStringSettings new_cs = section.ConnectionStrings[1];
-                            new_cs.Name = "NortatraXYZ";
+                            System.Configuration.ConnectionStringSettings new_cs = new System.Configuration.ConnectionStringSettings("NortatraXYZ", section.ConnectionStrings[1].ConnectionString, section.ConnectionStrings[1].ProviderName);
                             section.ConnectionStrings.Add(new_cs);
 
                             // Refresh connection string section so changes can take effect immediately,
                             // Otherwise, restarting the application is needed.
 
-                            System.Configuration.ConfigurationManager.RefreshSection("ConnectionStrings");
                             config.Save(System.Configuration.ConfigurationSaveMode.Modified);
+                            System.Configuration.ConfigurationManager.RefreshSection("connectionStrings");
                         }
                     }
                 }
             }
             catch (System.Configuration.ConfigurationException ce)
             {
-
+                ce.ShowError();
             }
         }
 

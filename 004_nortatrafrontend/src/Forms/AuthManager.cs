@@ -70,6 +70,9 @@ namespace nortatra.frontend.Forms
 
                         }
                     }
+                    // The 'All Module' row (Module 0) is only copied to the module rows; it is not
+                    // saved itself.
+                    else
                     using (var _ERP = new IMSEntities())
                     {
                         int userid = (int)grdUsers[grdUsers.Row, "UserId"];
@@ -154,7 +157,7 @@ namespace nortatra.frontend.Forms
                             var existing = _ERP.UserAceessPermissions.Where(d => d.UserID == userid && d.ModuleID == m.ModuleID);
                             if (!existing.Any())
                             {
-                                var db = new UserAceessPermission { ModuleID = m.ModuleID, ID = ModuleID, ADD = false, EDIT = false, DELETE = false, VIEW = false, UserID = userid };
+                                var db = new UserAceessPermission { ModuleID = m.ModuleID, ID = ModuleID++, ADD = false, EDIT = false, DELETE = false, VIEW = false, UserID = userid };
                                 _ERP.UserAceessPermissions.Add(db);
                                 _ERP.SaveChanges();
                             }

@@ -104,7 +104,7 @@ namespace nortatra.frontend.Forms
             var selected = ie.Where(c => c.Chk).Select(c => c.ID).ToList();
             var values = string.Join(",", selected.ToArray());
             // In deadStock mode txtrecords holds the percentage ("Stock % >"). Non-numeric text
-            // makes Convert.ToDecimal throw.
+            // makes Convert.ToDecimal throw, and btnView_Click shows the error.
             var perValue = Convert.ToDecimal(txtrecords.Text);
             var withoutComma = values.TrimEnd(',');
 
@@ -116,7 +116,7 @@ namespace nortatra.frontend.Forms
             string q4 = "select ROW_NUMBER() OVER (ORDER BY SUM(CASE WHEN t.QtyBehavior = -1 THEN Qty ELSE 0 END) ) AS ROWID, SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) AS InWard, SUM(CASE WHEN t.QtyBehavior = -1 THEN Qty ELSE 0 END) AS Outward, SUM(d.Qty * t.QtyBehavior ) AS Qty, d.ItemID, pm.ProductName,cast( SUM(d.Qty * t.QtyBehavior ) / SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) * 100 AS DECIMAL(18,2)) deadStockPer "+
             " , dbo.UnitMasters.UnitName Unit, dbo.ProductType.TypeName Type "+
             "   FROM dbo.InvoiceMasters AS m INNER JOIN dbo.InvoiceDetails AS d ON m.COMPID = d.COMPID AND m.ID = d.ID AND m.InvTypeID = d.InvTypeID AND m.FISCAL = d.FISCAL INNER JOIN dbo.InvTypes AS t ON m.COMPID = t.COMPID AND m.InvTypeID = t.ID INNER JOIN dbo.ProductMasters AS pm ON d.COMPID = pm.COMPID AND d.ItemID = pm.ID  INNER JOIN dbo.ProductType ON pm.COMPID = dbo.ProductType.COMPID AND pm.TypeID = dbo.ProductType.ID INNER JOIN dbo.UnitMasters ON pm.COMPID = dbo.UnitMasters.COMPID AND pm.UnitID = dbo.UnitMasters.ID WHERE " +
-            " pm.TypeID in (" + withoutComma + ")" +
+            " pm.TypeID in (" + (withoutComma == "" ? "NULL" : withoutComma) + ")" +
             " and  (CAST( m.InvDate as date) >= '" + fromDt.ToString("yyyy-MM-dd") + "' and CAST( m.InvDate as date) <= '" + toDt.ToString("yyyy-MM-dd") + "')" +
             " GROUP BY d.ItemID, pm.ProductName   , dbo.UnitMasters.UnitName , dbo.ProductType.TypeName    having  SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) >0  order by cast( SUM(d.Qty * t.QtyBehavior ) / SUM(CASE WHEN t.QtyBehavior = 1 THEN Qty ELSE 0 END) * 100 as int) desc    ";
             var Style = c1DeadStock.Styles.Add("NewStyle");
@@ -126,7 +126,7 @@ namespace nortatra.frontend.Forms
             {
                 var data = db.Database.SqlQuery<deadStock>(q4);
                 // Rows are filtered by percentage on the client after the query runs. When nothing
-                // matches, the DataSource is left unchanged and the grid keeps its previous rows.
+                // matches, the grid is emptied.
                 var d = data.Where(C => C.deadStockPer >= perValue);
                 if (d.Any())
                 {
@@ -140,6 +140,8 @@ namespace nortatra.frontend.Forms
 
                     c1DeadStock.AutoSizeCols();
                 }
+                else
+                    c1DeadStock.DataSource = null;
             }
         }
         public void drawChart()
@@ -179,14 +181,15 @@ namespace nortatra.frontend.Forms
                     var data = rpt.Where(d => selected.Contains(d.TypID));
                     // This takes the top N rows, not the top N products. Each product can appear
                     // once per QtyBehavior, so it may fill two of the N slots. txtrecords must
-                    // parse as an int here, or Convert throws.
+                    // parse as an int here, or Convert throws and btnView_Click shows the error.
                     var take = data.OrderByDescending(c => c.Qty).Take(Convert.ToInt32(txtrecords.Text)).ToList();
-                    var xLabel = take.Select(c => c.ProductName).ToList();
-                    // Outward and inward values are split by QtyBehavior -1 and 1. Rows with any
-                    // other behaviour are not charted.
-                    var values = take.Where(c => c.QtyBehavior == -1).Select(c => c.Qty).ToList();
+                    var xLabel = take.Select(c => c.ProductName).Distinct().ToList();
+                    // Outward and inward values are split by QtyBehavior -1 and 1, one value per
+                    // label (0 when that product has no such row). Rows with any other behaviour
+                    // are not charted.
+                    var values = xLabel.Select(p => take.Where(c => c.ProductName == p && c.QtyBehavior == -1).Sum(c => c.Qty)).ToList();
                     var xOutwardValues = take.Where(c => c.QtyBehavior == -1).Select(c => c.TypeName).Distinct();
-                    var valueIn = take.Where(c => c.QtyBehavior == 1).Select(c => c.Qty).ToList();
+                    var valueIn = xLabel.Select(p => take.Where(c => c.ProductName == p && c.QtyBehavior == 1).Sum(c => c.Qty)).ToList();
                     var xInwardValues = take.Where(c => c.QtyBehavior == 1).Select(c => c.TypeName).Distinct();
                     var InWard = "InWard";
                     var OutWard = "OutWard";
@@ -227,20 +230,27 @@ namespace nortatra.frontend.Forms
         }
         private void btnView_Click(object sender, EventArgs e)
         {
-            if (reporttType == "deadStock")
+            try
             {
-                cartesianChart2.Visible = false;
-                c1DeadStock.Visible = true;
-                viewDeadStock();
+                if (reporttType == "deadStock")
+                {
+                    cartesianChart2.Visible = false;
+                    c1DeadStock.Visible = true;
+                    viewDeadStock();
+                }
+                else
+
+                if (reporttType == "Transaction")
+                {
+                    transactionReportAsync().GetAwaiter().GetResult();
+                }
+                else
+                drawChart();
             }
-            else
-            
-            if (reporttType == "Transaction")
+            catch (Exception ex)
             {
-                transactionReportAsync();
+                ex.ShowError();
             }
-            else
-            drawChart();
         }
 
         /// <summary>
