@@ -19,6 +19,12 @@ namespace nortatra.Tests
             PostedInvoices.Masters();
             PostedInvoices.Post(1, 2, DateTime.Today.AddDays(-1), 0, 0, (1, 2, 40), (2, 1, 150));
             PostedInvoices.Post(2, 2, DateTime.Today, 0, 0, (2, 5, 150));
+            // A purchase of an earlier year is not listed.
+            using (var db = new IMSEntities())
+            {
+                db.InvoiceMasters.Add(new InvoiceMaster { COMPID = 1, ID = 3, InvTypeID = 2, FISCAL = "2019-20", InvDate = DateTime.Today.AddYears(-6), NetAmount = 1 });
+                db.SaveChanges();
+            }
             long hinge;
             using (var db = new IMSEntities()) hinge = db.InvoiceDetails.Single(d => d.ID == 1 && d.ItemID == 1).UNQID;
             DataTable labels = null;
@@ -27,7 +33,7 @@ namespace nortatra.Tests
                 var form = new BarCode();
                 form.Show();
                 var grd = Ui.Field<C1FlexGrid>(form, "grd");
-                Assert.Equal(new[] { "PUR002", "PUR001" }, new[] { grd[1, "INVNO"], grd[2, "INVNO"] });
+                Assert.Equal(new[] { "PUR002", "PUR001" }, Enumerable.Range(1, grd.Rows.Count - 1).Select(r => (string)grd[r, "INVNO"]));
                 grd.StartEditing(2, grd.Cols["Chk"].Index);
                 Ui.Click(form, "btnSave1");
                 var items = Ui.Field<C1FlexGrid>(form, "grdBCItems");

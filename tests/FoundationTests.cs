@@ -18,7 +18,7 @@ namespace nortatra.Tests
             int max;
             using (var db = new IMSEntities()) max = db.fa_coa.Max(c => c.ACC_CODE);
 
-            int code = ImsSupport.AddOrEditCoa("Test Customer", Main.gs_cmbSDebtors, null);
+            int code = ImsSupport.AddOrEditCoa("Test Customer", Main.gs_cmbSDebtors, null, "user", 0, 25);
             Assert.Equal(max + 1, code);
             Assert.Equal(code, ImsSupport.AddOrEditCoa("Test Customer Renamed", Main.gs_cmbSDebtors, code));
             Assert.Equal(0, ImsSupport.AddOrEditCoa("Nobody", Main.gs_cmbSDebtors, code + 100));
@@ -28,7 +28,7 @@ namespace nortatra.Tests
                 var acc = db.fa_coa.Single(c => c.ACC_CODE == code);
                 Assert.Equal("Test Customer Renamed", acc.ACC_NAME);
                 Assert.Equal(Main.gs_cmbSDebtors, acc.Parent_code);
-                Assert.Equal(0m, acc.OpBal_Debit);
+                Assert.Equal(25m, acc.OpBal_Debit);
             }
         }
 

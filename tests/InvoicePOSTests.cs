@@ -74,14 +74,14 @@ namespace nortatra.Tests
             }, onDialog: Answers());
         }
 
-        // Opens the sales form with bill 1 found through Search, runs the action on it and closes.
-        static void Reopen(Action<InvoicePOS> action, DialogResult answer = DialogResult.OK, Action<Form> other = null)
+        // Opens the sales form with the newest bill (1) found through Search, runs the action on it and closes.
+        static void Reopen(Action<InvoicePOS> action, DialogResult answer = DialogResult.OK, Action<Form> other = null, string bill = "1")
         {
             Ui.Run(() =>
             {
                 var f = Open(1);
                 Tile(f, "btnActSearch");
-                Assert.Equal("1", f.txtBillno.Tag);
+                Assert.Equal(bill, f.txtBillno.Tag);
                 action(f);
                 f.Close();
             }, answer, Answers(other: d => { if (d is Search s) s.Pick(); else other?.Invoke(d); }));
@@ -203,12 +203,12 @@ namespace nortatra.Tests
         {
             Purchase();
             using (var db = new IMSEntities())
-                db.Database.ExecuteSqlCommand("UPDATE dbo.InvoiceDetails SET UNQID = 12345");
+                db.Database.ExecuteSqlCommand("UPDATE dbo.InvoiceDetails SET UNQID = 3000000001");
             Ui.Run(() =>
             {
                 var f = Open(1);
                 Edit(f, 1, "code", "8901234567890");
-                Edit(f, 2, "code", "12345");
+                Edit(f, 2, "code", "3000000001");
                 Assert.Equal(new object[] { "1", "Tea", "1", "Tea" }, new[] { Grid(f)[1, "code"], Grid(f)[1, "item"], Grid(f)[2, "code"], Grid(f)[2, "item"] });
                 f.Close();
             });
@@ -251,8 +251,52 @@ namespace nortatra.Tests
                 Edit(f, 1, "code", "1");
                 Edit(f, 2, "code", "tea");
                 Assert.Equal(new object[] { "Tea", 105.0, "Tea", 105.0 }, new[] { Grid(f)[1, "item"], Grid(f)[1, "rate"], Grid(f)[2, "item"], Grid(f)[2, "rate"] });
+                // 247.80 less a discount of 10 plus the round-off of 0.20.
+                Ui.Field<TextBox>(f, "txtdisc").Text = "10";
+                Assert.Equal(string.Format("{0:c}", 238.0), f.lblNetAmt.Text);
                 f.Close();
             }, onDialog: d => { Assert.Equal("tea", Ui.Field<TextBox>(d, "txtFind").Text); ((Search)d).Pick(); });
+        }
+
+        [Fact]
+        public void The_new_client_button_takes_the_client_saved_in_the_dialog_and_none_when_it_is_closed()
+        {
+            int parties = 0;
+            Ui.Run(() =>
+            {
+                var f = Open(1);
+                // As the party popup's New button calls it.
+                f.btnselect_Click_1(null, EventArgs.Empty);
+                Assert.Null(f.txtCust.Tag);
+                f.btnselect_Click_1(null, EventArgs.Empty);
+                Assert.Equal(new object[] { "3", "Anu  " }, new[] { f.txtCust.Tag, f.txtCust.Text });
+                f.Close();
+            }, onDialog: d =>
+            {
+                if (!(d is Party) || ++parties == 1) return;
+                ((Party)d).txtname.Text = "Anu";
+                Ui.Click(d, "btnSave");
+            });
+        }
+
+        [Fact]
+        public void A_total_typed_on_a_tax_free_line_is_all_taxable_whatever_the_cess()
+        {
+            using (var db = new IMSEntities())
+            {
+                db.TaxMasters.Add(new TaxMaster { COMPID = 1, ID = 2, TaxName = "Nil", TaxValue = 0, CGST = 0, SGST = 0, IGST = 0, Acc_CODE = 10008 });
+                db.ProductMasters.Add(new ProductMaster { COMPID = 1, ID = 2, ProductName = "Rice", Rate = 50, TaxID = 2, UnitID = 1, TypeID = 1 });
+                db.SaveChanges();
+            }
+            Ui.Run(() =>
+            {
+                var f = Open(1);
+                Ui.Field<TextBox>(f, "txtcessper").Text = "1";
+                Edit(f, 1, "code", "2");
+                Edit(f, 1, "totAmt", "100");
+                Assert.Equal(100.0, Convert.ToDouble(Grid(f)[1, "gamt"]), 2);
+                f.Close();
+            });
         }
 
         [Fact]
@@ -272,6 +316,45 @@ namespace nortatra.Tests
                 AssertBalanced(db, 7, 1);
                 Assert.Equal(248m, db.fa_jd.Single(d => d.jv_type == 7 && d.acc_code == Main.gs_cmbCash_InHand).dr);
             }
+        }
+
+        [Fact]
+        public void A_searched_invoice_whose_product_lost_its_unit_is_not_loaded_silently()
+        {
+            SaveCashSale();
+            using (var db = new IMSEntities())
+                db.Database.ExecuteSqlCommand("UPDATE dbo.ProductMasters SET UnitID = NULL");
+            Ui.Messages.Clear();
+            Reopen(f => { });
+            Assert.Single(Ui.Messages);
+        }
+
+        [Fact]
+        public void A_bill_numbered_above_32767_is_previewed_after_its_save_and_saved_again()
+        {
+            using (var db = new IMSEntities())
+            {
+                db.InvoiceMasters.Add(new InvoiceMaster { COMPID = 1, ID = 39999, InvTypeID = 1, FISCAL = Main.gs_Fiscal_Year, InvDate = DateTime.Now, PayMode = 0, NetAmount = 1, RoundOff = 0 });
+                db.SaveChanges();
+            }
+            Main.Props.DefaultActionAfterSave = DefultAction.PrintPreview;
+            Ui.Messages.Clear();
+            SaveCashSale();
+            Ui.Run(() =>
+            {
+                var report = Application.OpenForms.OfType<nortatra.Core.Forms.viewReport>().Single();
+                Assert.Equal(Main.gs_Fiscal_Year + "_INV40000", report.Text);
+                report.Close();
+            });
+            Main.Props.DefaultActionAfterSave = DefultAction.NoAction;
+            Reopen(f =>
+            {
+                Edit(f, 1, "qty", "2");
+                Tile(f, "btnActSave");
+            }, bill: "40000");
+            Assert.Empty(Ui.Messages);
+            using (var db = new IMSEntities())
+                Assert.Equal(2, db.InvoiceDetails.Single(d => d.ID == 40000).Qty);
         }
 
         [Fact]

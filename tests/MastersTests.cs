@@ -335,18 +335,20 @@ namespace nortatra.Tests
         }
 
         [Fact]
-        public void A_client_added_from_an_invoice_closes_the_window_and_is_the_newest()
+        public void A_client_added_from_an_invoice_closes_the_window_and_keeps_its_code()
         {
             DialogResult result = DialogResult.None;
+            string code = null;
             Ui.Run(() => result = new Party(false).ShowDialog(), onDialog: f =>
             {
                 ((Party)f).txtname.Text = "Walk-in Anu";
                 Ui.Click(f, "btnSave");
+                code = ((Party)f).txtcode.Text;
             });
             Assert.Equal(DialogResult.OK, result);
-            // As InvoicePOS.btnselect_Click_1 reads it.
+            // As InvoicePOS.btnselect_Click_1 reads it: by the code the window keeps.
             using (var db = new IMSEntities())
-                Assert.Equal("Walk-in Anu", db.ClientDetails.OrderByDescending(d => d.TimeStamp).First().PARTY_NAME);
+                Assert.Equal("Walk-in Anu", db.ClientDetails.Single(d => d.ID.ToString() == code).PARTY_NAME);
         }
 
         [Fact]
@@ -405,6 +407,22 @@ namespace nortatra.Tests
             Assert.Equal("The employee is named on invoices and cannot be deleted", Ui.Messages.Last());
             using (var db = new IMSEntities())
                 Assert.Equal(new[] { 1 }, db.Employees.Select(e => e.ID).ToArray());
+        }
+
+        [Fact]
+        public void A_bom_item_search_closed_without_a_pick_leaves_the_row_and_says_nothing()
+        {
+            Ui.Messages.Clear();
+            Ui.Run(() =>
+            {
+                var form = new BOM();
+                form.Show();
+                var grd = Ui.Field<C1.Win.C1FlexGrid.C1FlexGrid>(form, "grd");
+                grd.StartEditing(1, grd.Cols["item"].Index);
+                Assert.Null(grd[1, "item"]);
+                form.Close();
+            });
+            Assert.Empty(Ui.Messages);
         }
     }
 }

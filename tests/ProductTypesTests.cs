@@ -16,6 +16,12 @@ namespace nortatra.Tests
             string picture = Path.Combine(Path.GetTempPath(), "teak.png");
             File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "placeholder.png"), picture, true);
             string stored = Path.Combine(Path.GetDirectoryName(typeof(ProductTypes).Assembly.Location), "Images", "Products", "PR_TYP_1.png");
+            // Another company's type 1 neither numbers nor takes this company's saves.
+            using (var db = new IMSEntities())
+            {
+                db.ProductTypes.Add(new ProductType { COMPID = 2, ID = 1, TypeName = "Other" });
+                db.SaveChanges();
+            }
             Ui.Run(() =>
             {
                 var form = new ProductTypes();
@@ -31,11 +37,11 @@ namespace nortatra.Tests
             });
             using (var db = new IMSEntities())
             {
-                var timber = db.ProductTypes.Single(t => t.ID == 1);
+                var timber = db.ProductTypes.Single(t => t.ID == 1 && t.COMPID == 1);
                 Assert.Equal("Timber", timber.TypeName);
                 Assert.Equal("PR_TYP_1.png", timber.TypeImagePath);
                 Assert.True(File.Exists(stored));
-                Assert.Equal(new[] { "Plywood", "Timber" }, db.ProductTypes.Select(t => t.TypeName).OrderBy(n => n).ToArray());
+                Assert.Equal(new[] { "Plywood", "Timber" }, db.ProductTypes.Where(t => t.COMPID == 1).Select(t => t.TypeName).OrderBy(n => n).ToArray());
             }
 
             // Renaming a type found by Search keeps its stored picture whole.
@@ -51,7 +57,7 @@ namespace nortatra.Tests
                 form.Close();
             }, onDialog: f => { Ui.Field<TextBox>(f, "txtFind").Text = "tim"; ((Search)f).Pick(); });
             using (var db = new IMSEntities())
-                Assert.Equal("Teak", db.ProductTypes.Single(t => t.ID == 1).TypeName);
+                Assert.Equal(new[] { "1 Teak", "2 Other" }, db.ProductTypes.Where(t => t.ID == 1).ToArray().Select(t => t.COMPID + " " + t.TypeName).OrderBy(n => n));
             Assert.Equal(new FileInfo(picture).Length, new FileInfo(stored).Length);
 
             Ui.Run(() =>
@@ -64,7 +70,7 @@ namespace nortatra.Tests
                 form.Close();
             }, DialogResult.Yes, f => { Ui.Field<TextBox>(f, "txtFind").Text = "ply"; ((Search)f).Pick(); });
             using (var db = new IMSEntities())
-                Assert.Equal(new[] { 1 }, db.ProductTypes.Select(t => t.ID).ToArray());
+                Assert.Equal(new[] { 1, 1 }, db.ProductTypes.Select(t => t.ID).ToArray());
         }
 
         [Fact]

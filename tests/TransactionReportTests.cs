@@ -36,6 +36,10 @@ namespace nortatra.Tests
             PostedInvoices.Post(2, 1, DateTime.Today, 1, 100, (2, 1, 200));
             PostedInvoices.Post(3, 1, DateTime.Today.AddDays(-3), 1, 0, (1, 1, 50));
             PostedInvoices.Post(1, 2, DateTime.Today, 1, 0, (2, 4, 200));
+            // Another company's sale of the same year is not listed.
+            using (var db = new IMSEntities())
+                db.Database.ExecuteSqlCommand("INSERT INTO dbo.InvTypes (COMPID, ID, InvTypeName, QtyBehavior) VALUES (2, 1, 'Sales', -1); " +
+                    "INSERT INTO dbo.InvoiceMasters (COMPID, ID, InvTypeID, FISCAL, InvDate, PayMode, NetAmount, EmpRef) VALUES (2, 4, 1, @p0, @p1, 0, 10, 1)", nortatra.Core.Class.Main.gs_Fiscal_Year, DateTime.Today);
             string cwd = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "nortatra-trn");
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
@@ -110,6 +114,18 @@ namespace nortatra.Tests
                 var lines = db.fa_jd.Where(d => d.jv_type == 4).OrderBy(d => d.sl_no).ToList().Select(d => $"{d.acc_code} {d.dr:0} {d.cr:0}");
                 Assert.Equal(new[] { "10007 0 36", "10002 36 0" }, lines);
             }
+        }
+
+        [Fact]
+        public void A_double_click_on_an_empty_list_does_nothing()
+        {
+            Ui.Run(() =>
+            {
+                var form = new TransactionReport(-1);
+                form.Show();
+                Handler(form, "grd_DoubleClick");
+                form.Close();
+            });
         }
 
         [Fact]

@@ -61,6 +61,8 @@ namespace nortatra.ims.Forms
                         try
                         {
                             var row = Main.srow;
+                            // A search closed without a pick leaves the row as it was.
+                            if (row == null) return;
                             int Code = (int) row.DataSource.Code;
                             // The product is read again by ID so the rate comes from the entity
                             // itself.
@@ -93,8 +95,9 @@ namespace nortatra.ims.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                Support.ShowError(exception);
             }
         }
 

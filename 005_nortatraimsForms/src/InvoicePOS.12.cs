@@ -23,6 +23,7 @@ namespace nortatra.ims.Forms
                 using (var ent = new IMSEntities())
                 {
                     var rec = (from d in ent.ClientDetails
+                               where d.COMPID == Core.Class.Main.gs_comp_code
                                select new
                                {
                                    d.ID
@@ -41,6 +42,7 @@ namespace nortatra.ims.Forms
                                }).ToList();
                     Search frm = new Search(rec, 4);
                     frm.ShowDialog();
+                    frm.Dispose();
                     // Read as dynamic because the rows are an anonymous type built in this method.
                     dynamic Event = Core.Class.Main.srow;
                     if (Event != null)
@@ -85,7 +87,7 @@ namespace nortatra.ims.Forms
             }
             catch (Exception ex)
             {
-
+                Core.Class.Support.ShowError(ex);
             }
         }
     }

@@ -152,15 +152,18 @@ namespace nortatra.ims.Forms
                 }
 
                 // A larger 11 pt bold font is used for the Net Amount line only.
+                fontbold.Dispose();
                 fontbold = new System.Drawing.Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold);
 
                 g.DrawString("Net Amount", fontbold, Brushes.Black, 0, oldpos + 20);
                 // "{0:c}" prints with the current culture's currency symbol and decimals.
                 g.DrawString(string.Format("{0:c}", Convert.ToDouble(totalamt)), fontbold, Brushes.Black, 100, oldpos + 20);
 
+                font.Dispose();
                 font = new System.Drawing.Font(FontFamily.GenericSansSerif, 7, FontStyle.Regular);
                 g.DrawString("Rs:" + inwords + " Only", font, Brushes.Black, 0, oldpos + 45);
 
+                font.Dispose();
                 font = new System.Drawing.Font(FontFamily.GenericSansSerif, 5, FontStyle.Regular);
                 if (!string.IsNullOrEmpty(TC))
                 {
@@ -286,6 +289,7 @@ namespace nortatra.ims.Forms
 
                 g.DrawLine(Pens.Black, 0, oldpos + 40, 320, oldpos + 40);
 
+                font.Dispose();
                 font = new System.Drawing.Font(FontFamily.GenericSansSerif, 7, FontStyle.Regular);
                 g.DrawString("Rs:" + inwords + " Only", font, Brushes.Black, 0, oldpos + 45);
                 g.DrawString("@" + Main.gs_USERNAME, font, Brushes.Black, 0, oldpos + 55);
@@ -367,15 +371,14 @@ namespace nortatra.ims.Forms
                 {
                     var docs = this.SetUpReportData();
                     var strPrintText = new string[] { "Orginal", "Duplicate", "Triplicate", "Quadruplicate" };
-                    // Copy labels come from strPrintText, which has four entries, so NoofPrints
-                    // must be 0 to 4. A fifth copy throws out of range after the first four have
-                    // printed, and the catch reports it as a preview error.
+                    // Copy labels come from strPrintText, which has four entries; a fifth copy and
+                    // later ones are labelled as the fourth.
                     var loopTo = Convert.ToInt32(Main.Props.NoofPrints.ToString() ?? "");
                     for (int i = 0; i < loopTo; i++)
                     {
                         using (PrintReport n = new PrintReport())
                         {
-                            string CopyType = strPrintText[i];
+                            string CopyType = strPrintText[Math.Min(i, strPrintText.Length - 1)];
 
                             List<rptParams> p = new List<rptParams>();
                             p.Add(new rptParams { paramName = "ColorScheme", paramValue = this.InvColorScheme });
@@ -496,12 +499,12 @@ namespace nortatra.ims.Forms
         public void btnselect_Click_1(object sender, System.EventArgs e)
         {
             Party f = new Party(false);
-            f.ShowDialog();
+            // Only a client saved in the Party dialog is taken: the one it saved, by its code.
+            if (f.ShowDialog() != DialogResult.OK) return;
+            int id = Convert.ToInt32(f.txtcode.Text);
             using (var cont = new IMSEntities())
             {
-                // The newest ClientDetails row by TimeStamp is taken as the chosen customer,
-                // whatever way the Party dialog was closed.
-                var query = cont.ClientDetails.OrderByDescending(d => d.TimeStamp);
+                var query = cont.ClientDetails.Where(d => d.COMPID == Main.gs_comp_code && d.ID == id);
                 var c = query.Select(d => new
                 {
                     d.ID,
@@ -529,7 +532,7 @@ namespace nortatra.ims.Forms
                         txtcessper.Text="0";
                     else
                         txtcessper.Text = ((int)Main.Props.Cess).ToString() ?? "";
-                    // canCloseNow is set only when at least one client row exists.
+                    // canCloseNow is set only when a client was saved in the dialog.
                     canCloseNow = true;
                 }
             }

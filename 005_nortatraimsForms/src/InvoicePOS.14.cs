@@ -19,8 +19,9 @@ namespace nortatra.ims.Forms
             {
                 double amt = Core.Class.Support.ToDouble(txtTotnetamt.Text);
                 double disc = Core.Class.Support.ToDouble(txtdisc.Text);
-                // For example, a net of 500 less a discount of 50 shows 450 in currency format.
-                lblNetAmt.Text = string.Format(("{0:c}"), amt - disc);
+                // For example, a net of 500 less a discount of 50 plus a round-off of 0.40 shows
+                // 450.40 in currency format, as the cess recalculation shows it.
+                lblNetAmt.Text = string.Format(("{0:c}"), amt - disc + Core.Class.Support.ToDouble(txtRoundoff.Text));
                 // This runs the cash-received handler before the cash amount below is set, so that
                 // handler sees the previous received value.
                 txtcashrsvd_TextChanged(sender, new EventArgs());

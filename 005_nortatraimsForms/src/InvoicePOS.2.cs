@@ -32,6 +32,7 @@ namespace nortatra.ims.Forms
             {
                 using (var dbContextTransaction = db.Database.BeginTransaction())
                 {
+                    bool committed = false;
                     try
                     {
                         // A null Tag means a new invoice, which takes the next bill number. An
@@ -105,8 +106,9 @@ namespace nortatra.ims.Forms
                                     db.ClientDetails.Add(p1);
                                     // The client is saved at once, inside the transaction, so a
                                     // failure later in the save rolls it back along with
-                                    // everything else.
+                                    // everything else. The invoice is linked to it below.
                                     db.SaveChanges();
+                                    txtCust.Tag = p1.ID;
                                 }
                                 else
                                 {
@@ -137,11 +139,9 @@ namespace nortatra.ims.Forms
                         // go first to avoid a key clash.
                         if (txtBillno.Tag != null)
                         {
-                            // Convert.ToInt16 throws for a bill number above 32767, and that rolls
-                            // back the save.
-                            short ID = Convert.ToInt16(txtBillno.Tag);
+                            int ID = Convert.ToInt32(txtBillno.Tag);
 
-                            var im = db.InvoiceMasters.Where(d => d.ID == ID && d.InvTypeID == InvTyp && d.FISCAL == FiscalYear);
+                            var im = db.InvoiceMasters.Where(d => d.ID == ID && d.InvTypeID == InvTyp && d.FISCAL == FiscalYear && d.COMPID == companyID);
                             if (im.Any())
                             {
                                 db.InvoiceMasters.Remove(im.FirstOrDefault());
@@ -151,11 +151,11 @@ namespace nortatra.ims.Forms
                             // QtyBehavior -1 removes vouchers of this type plus types 2 and 4.
                             // Every other value removes this type plus types 3 and 5. In each case
                             // only vouchers referencing this invoice ID and type in this fiscal
-                            // year are removed.
+                            // year and company are removed.
                             switch (QtyBehavior)
                             {
                                 case -1:
-                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 2 || d.jv_type == 4));
+                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 2 || d.jv_type == 4));
                                     if (g1.Any())
                                     {
                                         // SaveChanges runs inside the loop while the query is
@@ -171,7 +171,7 @@ namespace nortatra.ims.Forms
 
                                 default:
 
-                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 3 || d.jv_type == 5));
+                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 3 || d.jv_type == 5));
                                     if (g2.Any())
                                     {
                                         foreach (var td in g2)
@@ -548,6 +548,7 @@ namespace nortatra.ims.Forms
                         // before the commit.
                         db.SaveChanges();
                         dbContextTransaction.Commit();
+                        committed = true;
 
                         // The after-save print or preview runs only for QtyBehavior -1. Print and
                         // preview are given the saved bill number through the Tag, unless the
@@ -575,8 +576,9 @@ namespace nortatra.ims.Forms
                     catch (Exception ex)
                     {
                         // Rollback undoes every SaveChanges made inside this transaction,
-                        // including the new client and the deletion of the old records.
-                        dbContextTransaction.Rollback();
+                        // including the new client and the deletion of the old records. A failure
+                        // after the commit (print, preview, reset) has nothing to roll back.
+                        if (!committed) dbContextTransaction.Rollback();
                         nortatra.Core.Class.Support.ShowError(ex);
                     }
                 }

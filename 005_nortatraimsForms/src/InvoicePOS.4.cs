@@ -55,6 +55,7 @@ namespace nortatra.ims.Forms
 
                     Search s = new Search(srfinal);
                     s.ShowDialog();
+                    s.Dispose();
                     // Read through dynamic because the list rows are an anonymous type, so each
                     // member is resolved at run time and a misspelt name fails only when this
                     // runs.
@@ -79,14 +80,14 @@ namespace nortatra.ims.Forms
 
 
                         // The master row is read again instead of using the search row, since the
-                        // search rows hold only the listed fields; the type and fiscal year are
-                        // matched again as well.
-                        var tr = mv.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == FiscalYear).FirstOrDefault();
+                        // search rows hold only the listed fields; the type, fiscal year and company
+                        // are matched again as well.
+                        var tr = mv.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == FiscalYear && d.COMPID == companyID).FirstOrDefault();
 
                         if (tr != null)
                         {
 
-                            var cls = mv.ClientDetails.Where(d => d.ID == tr.ClientID).FirstOrDefault();
+                            var cls = mv.ClientDetails.Where(d => d.ID == tr.ClientID && d.COMPID == companyID).FirstOrDefault();
                             if (cls != null)
                             {
                                 txtAddress.Tag = cls.EMAIL;
@@ -126,9 +127,9 @@ namespace nortatra.ims.Forms
                                 var index = grd.Rows.Add().Index;
 
                                 // This query is built here but runs twice below; if no tax row
-                                // matches, FirstOrDefault gives null and the catch swallows the
-                                // error, leaving the grid half filled.
-                                var tx = mv.TaxMasters.Where(d => d.ID == item.TaxID);
+                                // matches, FirstOrDefault gives null and the catch shows the
+                                // error, with the grid half filled.
+                                var tx = mv.TaxMasters.Where(d => d.ID == item.TaxID && d.COMPID == companyID);
                                 grd.SetUserData(index, "code", Convert.ToString(item.ItemID));
 
                                 grd[index, "code"] = Convert.ToString(item.ItemID);
@@ -165,8 +166,9 @@ namespace nortatra.ims.Forms
                     }
                 }
 
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Core.Class.Support.ShowError(ex);
                 }
             }
         }

@@ -22,11 +22,10 @@ namespace nortatra.ims.Forms
                     String codeText = grd[e.Row, "code"]?.ToString() ?? "";
                     if (codeText.Length >= 5 && codeText.Length < 12)
                     {
-                        // The text before the first 'U' is read as the item code, but then the
-                        // whole text is parsed as UNQID. A code containing 'U' fails there, and
-                        // the error is shown through the outer catch.
-                        Code = Convert.ToInt32(codeText.Split('U')[0]);
-                        long UNQID = Convert.ToInt32(codeText);
+                        // A label reads item code, 'U' and UNQID, or the UNQID alone; the UNQID
+                        // (a 64-bit number) is the text after the last 'U', or the whole text.
+                        Code = codeText.Contains("U") ? Convert.ToInt32(codeText.Split('U')[0]) : 0;
+                        long UNQID = Convert.ToInt64(codeText.Split('U').Last());
                         using (var NortatraEntities = new Data.IMSEntities())
                         {
                             var ID = NortatraEntities.InvoiceDetails.Where(d => d.UNQID == UNQID);
@@ -85,7 +84,7 @@ namespace nortatra.ims.Forms
 
 
                             // QtyBehavior -1 (outgoing) takes the rate from past selling rates. 1
-                            // (incoming) takes the highest purchase rate on record. Any other
+                            // (incoming) takes the last purchase rate on record. Any other
                             // value keeps the product master rate.
                             if (QtyBehavior == -1)
                             {
@@ -128,7 +127,7 @@ namespace nortatra.ims.Forms
                             }
                             else if (QtyBehavior == 1)
                             {
-                                var rateQry = NortatraEntities.InvoiceDetails.Where(d => d.ItemID == m.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.Rate).Select(d => d.Rate);
+                                var rateQry = NortatraEntities.InvoiceDetails.Where(d => d.ItemID == m.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.UNQID).Select(d => d.Rate);
                                 if (rateQry.Any())
                                 {
                                     rate = rateQry.FirstOrDefault().Value;
@@ -185,11 +184,12 @@ namespace nortatra.ims.Forms
                
                 if (grd.Cols[e.Col].Name == "totAmt")
                 {
-                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + taxper;
+                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + (Convert.ToDouble(grd.GetUserData(e.Row, "tax")) > 0 ? taxper : 0);
                     double taxValue = Convert.ToDouble(grd.GetUserData(e.Row, "tax"));
                     double totamt = Convert.ToDouble(grd[e.Row, "totAmt"]);
                     // Takes the tax out of an entered gross total. Example: total 118, tax 12,
-                    // cess 6 gives taxPer 18, so taxable = 118 / 1.18 = 100.
+                    // cess 6 gives taxPer 18, so taxable = 118 / 1.18 = 100. A tax-free line
+                    // carries no cess, so its total is all taxable.
                     double taxableAmt = totamt / (1 + (taxPer / 100));
                     double qty = Convert.ToDouble(grd[e.Row, "qty"]);
                     // The rate is worked out by dividing by qty, so a zero or negative qty stops
@@ -337,10 +337,9 @@ namespace nortatra.ims.Forms
                     // taxable / qty) may not match and would be left out of the sum.
                     if ((r["code"]?.ToString() ?? "") == code && Convert.ToDouble(r["rate"]) == rate)
                     {
-                        // A direct cast, so a qty cell holding anything other than a boxed double
-                        // throws. The catch then returns 0, which makes the stock check ask only
-                        // for stock >= 0.
-                        qty += (double)r["qty"];
+                        // Converted, so a qty cell holding an int or text counts too, and an
+                        // empty one counts 0.
+                        qty += Convert.ToDouble(r["qty"]);
                     }
                 }
                 return qty;

@@ -77,7 +77,7 @@ namespace nortatra.ims.Forms
                     }
                 }
             }
-            catch (Exception ex) {}
+            catch (Exception ex) { Core.Class.Support.ShowError(ex); }
         }
     }
 }

@@ -106,9 +106,9 @@ namespace nortatra.ims.Forms
                             }
                             else if (QtyBehavior == 1)
                             {
-                                // Sorting by rate in descending order makes the first value the
-                                // highest purchase rate, not the most recent one.
-                                var lastRt = dataContext.InvoiceDetails.Where(d => d.ItemID == pm.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.Rate).Select(d => d.Rate);
+                                // The newest purchase line (highest UNQID) gives the last
+                                // purchase rate.
+                                var lastRt = dataContext.InvoiceDetails.Where(d => d.ItemID == pm.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.UNQID).Select(d => d.Rate);
 
                                 if (lastRt.Any())
                                 {

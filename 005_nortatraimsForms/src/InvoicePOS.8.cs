@@ -33,9 +33,9 @@ namespace nortatra.ims.Forms
                     frm.Params = param;
                     string rptname = "";
                     rptname = InvRDL;
-                    // Throws if the tag is not numeric or falls outside the Int16 range. The catch
-                    // below then turns that into the generic preview error.
-                    Int16 billno = Convert.ToInt16(txtBillno.Tag);
+                    // Throws if the tag is not numeric. The catch below then turns that into the
+                    // generic preview error.
+                    int billno = Convert.ToInt32(txtBillno.Tag);
                     System.Drawing.Printing.PageSettings ps = new System.Drawing.Printing.PageSettings();
 
                     if (rptname == "InvCompact.rdl")

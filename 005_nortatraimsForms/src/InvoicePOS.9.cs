@@ -24,16 +24,15 @@ namespace nortatra.ims.Forms
         {
             using (var db = new IMSEntities ())
             {
-                // Convert.ToInt16 throws on a bill number above 32767 or on non-numeric text, even
-                // though the result is stored in an int.
-                int InvNO = Convert.ToInt16(txtBillno.Text);
+                // Convert.ToInt32 throws on non-numeric text.
+                int InvNO = Convert.ToInt32(txtBillno.Text);
                 IList<DataTable> lstreport = new System.Collections.Generic.List<DataTable>();
                 int InvTypeID = InvTyp;
                 // The invoice is identified by its number, invoice type and fiscal year together,
                 // so the same number can repeat across types and years.
-                var resh = db.InvoiceDetails.Where(d => d.ID == InvNO).Where(d => d.InvTypeID == InvTypeID).Where(d => d.FISCAL == Main.gs_Fiscal_Year)
+                var resh = db.InvoiceDetails.Where(d => d.ID == InvNO).Where(d => d.InvTypeID == InvTypeID).Where(d => d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == companyID)
 
-                .Join(db.TaxMasters, d => d.TaxID, t => t.ID, (d, t) => new
+                .Join(db.TaxMasters, d => new { d.COMPID, ID = d.TaxID }, t => new { t.COMPID, ID = (int?)t.ID }, (d, t) => new
 
                 {
                     d.SLNO,
@@ -96,7 +95,7 @@ namespace nortatra.ims.Forms
                 string rps = Main.Props.Currency + " " + nortatra.Core.Class.Support.NumberToText(Convert.ToInt32(Math.Round(rupees)), true, false);
                 // AsEnumerable makes the join with InvTypes and the string handling below run in
                 // memory rather than in the database.
-                var xh =  db.InvoiceMasters.Where(d => d.ID == InvNO).Where(d => d.InvTypeID == InvTypeID).Where(d => d.FISCAL == Main.gs_Fiscal_Year).AsEnumerable()
+                var xh =  db.InvoiceMasters.Where(d => d.ID == InvNO).Where(d => d.InvTypeID == InvTypeID).Where(d => d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == companyID).AsEnumerable()
                 .Join(db.InvTypes, d => d.InvTypeID, i => i.ID, (d, i) => new
                 {
                     d.ID,

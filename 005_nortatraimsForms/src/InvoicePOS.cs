@@ -49,6 +49,7 @@ namespace nortatra.ims.Forms
             _frmPayMode.ShowDialog();
 
             int paymode = _frmPayMode.paymode;
+            _frmPayMode.Dispose();
             using (IMSEntities _db = new IMSEntities())
             {
                 if (paymode == 0)
@@ -98,6 +99,7 @@ namespace nortatra.ims.Forms
                 {
                     InvoicePOSPartyPopUP _frmParty = new InvoicePOSPartyPopUP(this);
                     _frmParty.ShowDialog();
+                    _frmParty.Dispose();
                 }
 
                 string inpVal = txtveh.Text;
@@ -118,6 +120,7 @@ namespace nortatra.ims.Forms
                 double cess = Convert.ToDouble(txtcessper.Text);
                 InvoicePOSpayDataPopUP _frmpayData = new InvoicePOSpayDataPopUP(this, cborefac.SelectedIndex, txtpayRemarks.Text);
                 _frmpayData.ShowDialog();
+                _frmpayData.Dispose();
             }
 
             if (CancelSave == true)

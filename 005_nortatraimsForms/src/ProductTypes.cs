@@ -50,7 +50,7 @@ namespace nortatra.ims.Forms
            
                 using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities())
                 {
-                    if (db.ProductTypes.Any())
+                    if (db.ProductTypes.Any(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code))
                     {
                         // The next code is one above the highest ID within the current company.
                         // For example, a highest ID of 12 gives 13.
@@ -58,7 +58,7 @@ namespace nortatra.ims.Forms
                     }
                     else
                     {
-                        // When the table has no rows at all, numbering starts at 1.
+                        // When the company has no rows yet, numbering starts at 1.
                         return 1;
                     }
                 }
@@ -127,7 +127,7 @@ namespace nortatra.ims.Forms
                         // The ID is converted to a short, so codes outside the short range fail
                         // here and the error is shown by the outer handler.
                         short ID = Convert.ToInt16(txtcode.Tag);
-                        var data = db.ProductTypes.Where(d => d.ID == ID);
+                        var data = db.ProductTypes.Where(d => d.ID == ID && d.COMPID == nortatra.Core.Class.Main.gs_comp_code);
                         if (data.Any())
                         {
                             var tm = data.FirstOrDefault();

@@ -106,9 +106,9 @@ namespace nortatra.ims.Forms
                    // for the same year, company and journal types. The cast to double? lets Sum
                    // over no rows give null, which ?? turns into 0 instead of a query error.
                    var output =(from d in db.InvoiceMasters
-                                where d.FISCAL == FiscalYear
+                                where d.FISCAL == FiscalYear && d.COMPID == companyID
                                 join e in db.Employees
-                                on d.EmpRef equals e.ID
+                                on new { d.COMPID, ID = d.EmpRef } equals new { e.COMPID, ID = (int?)e.ID }
                                 select new outPut
                                 {
                                     Date = d.InvDate,
@@ -549,7 +549,8 @@ namespace nortatra.ims.Forms
         /// </summary>
         private void grd_DoubleClick(object sender, EventArgs e)
         {
-
+            // A double-click off the data rows (e.g. on an empty list) lists nothing.
+            if (grd.Row < grd.Rows.Fixed) return;
             Row R = grd.Rows[grd.Row];
             if ((PayMode)R["Mode"] == PayMode.Credit)
             {
@@ -576,7 +577,7 @@ namespace nortatra.ims.Forms
                         from j in db.fa_jh
                         join c in db.fa_coa
                         on j.jv_ref equals c.ACC_CODE
-                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && Accounts.Contains(j.jv_type)
+                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && c.COMPID == companyID && Accounts.Contains(j.jv_type)
                         select new
                         {
                             jv_no = j.jv_no,

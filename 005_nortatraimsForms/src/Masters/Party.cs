@@ -15,7 +15,7 @@ namespace nortatra.ims.Forms
     {
         /// <summary>
         /// False when an invoice opens the window to add a client: it then closes once the client
-        /// is saved, and the invoice takes the client saved last (by TimeStamp).
+        /// is saved, and the invoice takes the client it saved (by its code).
         /// </summary>
         private readonly bool fromMenu;
 

@@ -55,7 +55,7 @@ namespace nortatra.ims.Forms.POS
             {
                 grdBCItems.Font = new Font(grdBCItems.Font.FontFamily, 14);
               // Items start ticked, so printing right after viewing labels everything.
-              var lst = db.InvoiceDetails.AsEnumerable().Where(d =>d.FISCAL==Main.gs_Fiscal_Year  && selected.Contains(d.ID) && d.InvTypeID == (int)cboTrnType.SelectedValue).Select(d => new BarCodeInfo
+              var lst = db.InvoiceDetails.AsEnumerable().Where(d =>d.FISCAL==Main.gs_Fiscal_Year && d.COMPID == Main.gs_comp_code && selected.Contains(d.ID) && d.InvTypeID == (int)cboTrnType.SelectedValue).Select(d => new BarCodeInfo
                 {
                     chk=true,
                     ProductName=d.ProductMaster.ProductName,
@@ -87,7 +87,7 @@ namespace nortatra.ims.Forms.POS
                 // The tag is used as a literal prefix in a custom numeric format. Tag "GRN" with
                 // ID 7 gives "GRN007", and ID 1234 gives "GRN1234". Digits, '#', '.' or ',' in a
                 // tag would be read as format characters.
-                var lst = db.InvoiceMasters.AsEnumerable().Where(d => d.InvTypeID == (int)cboTrnType.SelectedValue).OrderByDescending(d=>d.InvDate)
+                var lst = db.InvoiceMasters.AsEnumerable().Where(d => d.COMPID == Main.gs_comp_code && d.FISCAL == Main.gs_Fiscal_Year && d.InvTypeID == (int)cboTrnType.SelectedValue).OrderByDescending(d=>d.InvDate)
                     .Select(d => new IvList
                     {
                         Chk = false,

@@ -38,10 +38,9 @@ namespace nortatra.ims.Class
                     newCoa.CREATED_ON = DateTime.Now;
                     newCoa.Parent_code = ParentCode;
                     newCoa.Started_on = DateTime.Now;
-                    // Opening balances always start at 0 here; the obCr and obDr arguments are not
-                    // used.
-                    newCoa.OpBal_credit = 0;
-                    newCoa.OpBal_Debit = 0;
+                    // Opening balances are the obCr and obDr given, 0 by default.
+                    newCoa.OpBal_credit = Convert.ToDecimal(obCr ?? 0);
+                    newCoa.OpBal_Debit = Convert.ToDecimal(obDr ?? 0);
 
                     context.fa_coa.Add(newCoa);
                     context.SaveChanges();
@@ -49,7 +48,7 @@ namespace nortatra.ims.Class
                 }
                 else
                 {
-                    var x = context.fa_coa.Where(d => d.ACC_CODE == acc_code);
+                    var x = context.fa_coa.Where(d => d.ACC_CODE == acc_code && d.COMPID == Main.gs_comp_code);
                     if (x.Any())
                     {
                         var edit = x.FirstOrDefault();
@@ -57,9 +56,8 @@ namespace nortatra.ims.Class
                         edit.COMPID = Main.gs_comp_code;
                         edit.TIMESTAMP = "Edited on " + DateTime.Now.ToString();
                         edit.Orgin = orgin;
-                        // CREATED_ON is overwritten on every edit, so it holds the last edit time
-                        // rather than the creation time.
-                        edit.CREATED_ON = DateTime.Now;
+                        // CREATED_ON keeps the creation time; it is set only where it was never set.
+                        edit.CREATED_ON = edit.CREATED_ON ?? DateTime.Now;
                         edit.Parent_code = ParentCode;
                         context.Entry(edit).State = System.Data.Entity.EntityState.Modified;
                         context.SaveChanges();
