@@ -32,8 +32,8 @@ namespace nortatra.ims.Forms
                 IList<DataTable> ds = new List<DataTable>();
 
                 int InvTypeID = _InvTyp;
-                var tblInvDa = from d in IMSEntities.InvoiceDetails where d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year
-                               join t in IMSEntities.TaxMasters on d.TaxID equals t.ID
+                var tblInvDa = from d in IMSEntities.InvoiceDetails where d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == Main.gs_comp_code
+                               join t in IMSEntities.TaxMasters on new { d.COMPID, ID = d.TaxID } equals new { t.COMPID, ID = (int?)t.ID }
                                select new
                                {
                                    d.SLNO,
@@ -111,9 +111,9 @@ namespace nortatra.ims.Forms
                 // default banker's rounding.
                 string s_Money_InWords = Support.NumberToText(Convert.ToInt32(Math.Round(InvFormat)), true, false);
 
-                var tblInvMst = IMSEntities.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year)
+                var tblInvMst = IMSEntities.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == Main.gs_comp_code)
                                .AsEnumerable()
-                               .Join(IMSEntities.InvTypes, d => d.InvTypeID, i => i.ID,
+                               .Join(IMSEntities.InvTypes, d => new { d.COMPID, d.InvTypeID }, i => new { i.COMPID, InvTypeID = i.ID },
                                (d, i) => new { d.ID, d.InvDate, d.VchNo, d.ClientName, ClientAddress = d.ClientAddress.Replace('\n', ' ').Replace("GST NO:", "\nGST NO:"), 
                                d.ClientLocation,d.GrossAmount, d.GrossTax, d.NetAmount , i.InvTag , d.Cess, d.CessPer, netsgst, netcgst, netigst , d.DiscountPer, d.Discount, d.RoundOff,
                                PaymModes = "-(" + Enum.GetName(typeof(PayMode), d.PayMode) + ")" });

@@ -96,7 +96,7 @@ namespace nortatra.ims.Forms
                 // AsEnumerable makes the join with InvTypes and the string handling below run in
                 // memory rather than in the database.
                 var xh =  db.InvoiceMasters.Where(d => d.ID == InvNO).Where(d => d.InvTypeID == InvTypeID).Where(d => d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == companyID).AsEnumerable()
-                .Join(db.InvTypes, d => d.InvTypeID, i => i.ID, (d, i) => new
+                .Join(db.InvTypes, d => new { d.COMPID, d.InvTypeID }, i => new { i.COMPID, InvTypeID = i.ID }, (d, i) => new
                 {
                     d.ID,
                     d.InvDate,
