@@ -120,6 +120,19 @@ namespace nortatra.Tests
             }, DialogResult.Yes, f => { Ui.Field<TextBox>(f, "txtFind").Text = "loans"; ((Search)f).Pick(); });
             using (var db = new IMSEntities())
                 Assert.Null(db.fa_ag.Find(1, 1020));
+
+            using (var db = new IMSEntities())
+            {
+                db.fa_ag.RemoveRange(db.fa_ag);
+                db.SaveChanges();
+            }
+            Ui.Run(() =>
+            {
+                var ag = new AccountGroups();
+                ag.Show();
+                Assert.Equal("1", Ui.Field<TextBox>(ag, "txtcode").Text);
+                ag.Close();
+            });
         }
 
         [Fact]
@@ -160,6 +173,25 @@ namespace nortatra.Tests
                 var a = db.fa_coa.Find(1, 10008);
                 Assert.Equal(("Ravi Timber Traders", 0m, 200m), (a.ACC_NAME, a.OpBal_Debit, a.OpBal_credit));
             }
+
+            // A click on the header row picks nothing; a click on an account's row (here one coded above 32767) opens it for editing.
+            Acc(40001, "Teak Depot", 1019);
+            Ui.Run(() =>
+            {
+                var coa = new coa();
+                coa.Show();
+                var flex = Ui.Field<C1FlexGrid>(coa, "flex");
+                flex.Row = 0;
+                Ui.Invoke(coa, "flex_Click");
+                Assert.Null(Ui.Field<TextBox>(coa, "txtcode").Tag);
+                flex.Row = flex.FindRow("Teak Depot", 1, 1, false, true, false);
+                Ui.Invoke(coa, "flex_Click");
+                Ui.Field<TextBox>(coa, "txtname").Text = "Teak Depot Kochi";
+                Ui.Click(coa, "btnSave");
+                coa.Close();
+            });
+            using (var db = new IMSEntities())
+                Assert.Equal("Teak Depot Kochi", db.fa_coa.Find(1, 40001).ACC_NAME);
         }
 
         static void AddLine(Form f, int acc, string dr, string cr)
@@ -292,6 +324,7 @@ namespace nortatra.Tests
             Post(6, 2, new DateTime(2026, 5, 9), (Ravi, 2000, 0), (Sales, 0, 2000));
             Post(4, 1, new DateTime(2026, 5, 12), (Ravi, 0, 800), (Bank, 800, 0));
             Post(4, 2, new DateTime(2026, 6, 2), (Ravi, 0, 50), (Bank, 50, 0));
+            Acc(40001, "Teak Depot", 1019);
             DataTable data = null;
             Ui.Run(() =>
             {
@@ -299,11 +332,13 @@ namespace nortatra.Tests
                 f.Show();
                 var ac = Ui.Field<ComboBox>(f, "cborefac");
                 Assert.DoesNotContain(Cash, ac.Items.Cast<object>().Select(a => (int)Prop(a, "CODE")));
+                Ui.Field<Button>(f, "button1").PerformClick();
+                Assert.Equal(40001, ac.SelectedValue);
                 ac.SelectedValue = Ravi;
                 Period(f, May1, May31);
                 data = Print(f, "Data");
                 f.Close();
-            });
+            }, onDialog: d => { Ui.Field<TextBox>(d, "txtFind").Text = "40001"; ((Search)d).Pick(); });
             var rows = data.Rows.Cast<DataRow>().Select(r => (r["ACC_NAME"] as string, r["nrt"] as string, (double)r["dr"], (double)r["cr"])).ToArray();
             Assert.Equal(new[]
             {
@@ -338,6 +373,25 @@ namespace nortatra.Tests
             Assert.Equal((13000d, 1700d, 11300d), ((double)cash.Rows[4]["dr"], (double)cash.Rows[4]["cr"], (double)cash.Rows[5]["cr"]));
             Assert.Equal(new object[] { "Ravi Traders", 800d }, new[] { bank.Rows[1]["ACC_NAME"], bank.Rows[1]["dr"] });
             Assert.Equal(800d, (double)bank.Rows[3]["cr"]);
+        }
+
+        [Fact]
+        public void A_book_with_no_accounts_prints_nothing_and_says_so()
+        {
+            using (var db = new IMSEntities())
+            {
+                db.fa_coa.Remove(db.fa_coa.Find(1, Bank));
+                db.SaveChanges();
+            }
+            Ui.Run(() =>
+            {
+                var bb = new View_Ledger(2);
+                bb.Show();
+                Ui.Click(bb, "btnPrint");
+                Assert.Empty(Application.OpenForms.OfType<viewReport>());
+                bb.Close();
+            });
+            Assert.Equal("No account selected", Ui.Messages.Last());
         }
 
         static DataTable Book(string type, string table)
@@ -439,6 +493,7 @@ namespace nortatra.Tests
         public void Income_and_expense_are_shown_side_by_side_and_saved_to_a_spreadsheet()
         {
             Year();
+            Acc(20004, "Shop Repairs", 1009, 250);
             string file = Path.Combine(Path.GetTempPath(), "income-expense.xlsx");
             File.Delete(file);
             C1FlexGrid flex = null;
@@ -465,6 +520,7 @@ namespace nortatra.Tests
             Assert.Contains(("Sales", 5000d), left);
             Assert.Contains(("Purchase", 1200d), right);
             Assert.Contains(("Rent", 500d), right);
+            Assert.Contains(("Shop Repairs", 250d), right);
             Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(file), 0, 2));
         }
 

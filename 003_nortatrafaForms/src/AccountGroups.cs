@@ -70,9 +70,9 @@ namespace nortatra.fa.Forms
 				cboparent.DataSource = list.ToList();
 				cboparent.ValueMember = "ACC_CODE";
 				cboparent.DisplayMember = "ACC_HEAD";
-				// Selecting index 0 throws when the table is empty, since the list then has no
-				// items.
-				cboparent.SelectedIndex = 0;
+				// The first group is selected; when the table is empty the list has no items and
+				// nothing is selected.
+				cboparent.SelectedIndex = cboparent.Items.Count > 0 ? 0 : -1;
 				txtgroupname.Text = "";
 			}
 		}
@@ -87,9 +87,8 @@ namespace nortatra.fa.Forms
 		{
 			using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities()) {
 				// The next code is the highest ACC_CODE plus one, read fresh each time, so two
-				// forms open at once can offer the same code. With no rows, Max over a
-				// non-nullable int throws rather than returning zero.
-				return db.fa_ag.Max((c => c.ACC_CODE)) + 1;
+				// forms open at once can offer the same code. With no rows the next code is 1.
+				return (db.fa_ag.Max((c => (int?)c.ACC_CODE)) ?? 0) + 1;
 			}
 		}
 		private void btnSave_Click(System.Object sender, System.EventArgs e)
@@ -116,9 +115,8 @@ namespace nortatra.fa.Forms
 						db.fa_ag.Add(grpnew);
 						db.SaveChanges();
 					} else {
-						// Tag holds the code chosen in search; it is converted to a 16-bit value,
-						// so a code above 32767 overflows and the save fails into the catch.
-						var ID = Convert.ToInt16(txtcode.Tag);
+						// Tag holds the code chosen in search.
+						var ID = Convert.ToInt32(txtcode.Tag);
 						var gd = db.fa_ag.Where((d => d.ACC_CODE == ID));
 						if (gd.Any()) {
 							var grpedt = gd.FirstOrDefault();
@@ -126,7 +124,7 @@ namespace nortatra.fa.Forms
 							grpedt.COMPID = nortatra.Core.Class.Main.gs_comp_code;
 							grpedt.TIMESTAMP = "Edited on " + DateTime.Now.ToString();
 							grpedt.Orgin = "user ";
-							grpedt.CREATED_ON = DateTime.Now;
+							grpedt.CREATED_ON = grpedt.CREATED_ON ?? DateTime.Now;
 							grpedt.PARENT_CODE = (int)cboparent.SelectedValue;
 							var qt = db.fa_ag.Where((d => d.ACC_CODE == grpedt.PARENT_CODE));
 							if (qt.Any()) {
@@ -167,6 +165,7 @@ namespace nortatra.fa.Forms
 					}
 				}
 			} catch (Exception ex) {
+				nortatra.Core.Class.Support.ShowError(ex);
 			}
 		}
 		private void btnDel_Click(System.Object sender, System.EventArgs e)
@@ -180,11 +179,10 @@ namespace nortatra.fa.Forms
 					using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities()) {
 						if (txtcode.Tag != null) {
 							var ID = Convert.ToInt32(txtcode.Tag);
-							// Find takes key values in key order: the first part is fixed at 1 and
-							// the second is the group code, so only a group stored under key part
-							// 1 is found. When none matches, Find returns null and Remove throws,
+							// Find takes key values in key order: the current company, then the
+							// group code. When none matches, Find returns null and Remove throws,
 							// which ends in the error message.
-							var contRemove = db.fa_ag.Find(new object[]{1, ID});
+							var contRemove = db.fa_ag.Find(new object[]{nortatra.Core.Class.Main.gs_comp_code, ID});
 							db.fa_ag.Remove(contRemove);
 							db.SaveChanges();
 						} else {

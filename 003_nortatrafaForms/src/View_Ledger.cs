@@ -22,7 +22,8 @@ namespace nortatra.fa.Forms
         {
             LedgerReportModel p = new LedgerReportModel();
 
-            // The cast fails when nothing is selected, for example when the account list is empty.
+            // Nothing is selected when the account list is empty.
+            if (cborefac.SelectedValue == null) { MessageBox.Show("No account selected"); return; }
             p.Head = (int)cborefac.SelectedValue;
             p.FromDate = dtpdatef.Value;
             p.ToDate = dtpdatet.Value;
@@ -344,7 +345,7 @@ namespace nortatra.fa.Forms
                 {
                     // Search reports its result through Main.srow. The combo box is only set when
                     // the chosen code still exists in fa_coa.
-                    int code = Convert.ToInt16(Main.srow.DataSource.CODE); var qry = from d in db.fa_coa where d.ACC_CODE == code select d;
+                    int code = Convert.ToInt32(Main.srow.DataSource.CODE); var qry = from d in db.fa_coa where d.ACC_CODE == code select d;
                     if (qry.Any())
                     {
                         nortatra.Data.fa_coa row = qry.FirstOrDefault();

@@ -57,7 +57,7 @@ namespace nortatra.fa.Forms
                     throw new Exception("Invalid Starting year name");
                 }
                 string location = Assembly.GetEntryAssembly().Location;
-                string exeConfigurationFilename = Path.GetFileName(location);
+                string exeConfigurationFilename = location;
                 Configuration configuration = ConfigurationManager.OpenExeConfiguration(exeConfigurationFilename);
                 string myConnectionString = "";
                 string dataSource = "";
@@ -101,9 +101,9 @@ namespace nortatra.fa.Forms
                 // Set only once the name has passed the check, so the catch restarts the instance
                 // only when a stop may have been issued.
                 commnd = strArray[1];
-                // Stops the LocalDB instance so the .mdf and .ldf files are released for copying.
-                // 0x3e8 is 1000 ms.
-                ExecuteCommand("sqllocaldb  stop " + commnd, 0x3e8);
+                // Stops the LocalDB instance so the .mdf and .ldf files are released for copying,
+                // waiting (-1, no time limit) until the stop has finished.
+                ExecuteCommand("sqllocaldb  stop " + commnd, -1);
                 string fileName = Path.Combine(this.dbPath, this.txtStartYear.Text + ".mdf");
                 // File.Copy does not overwrite, so a starting-year name whose files already exist
                 // throws here. The catch then restarts the instance.

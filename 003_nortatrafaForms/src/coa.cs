@@ -82,9 +82,9 @@ namespace nortatra.fa.Forms {
             this.txtcode.Text = nextID().ToString();
             using (nortatra.Data.IMSEntities ent = new nortatra.Data.IMSEntities())
             {
-                // The parent list holds only COMPID 1 groups whose PARENT_CODE is not 0. The
-                // top-level groups cannot be chosen as a parent here.
-                var grp = ent.fa_ag.Where(a => (a.PARENT_CODE != 0) && (a.COMPID == 1)).OrderBy(c => c.ACC_HEAD);
+                // The parent list holds only the current company's groups whose PARENT_CODE is
+                // not 0. The top-level groups cannot be chosen as a parent here.
+                var grp = ent.fa_ag.Where(a => (a.PARENT_CODE != 0) && (a.COMPID == nortatra.Core.Class.Main.gs_comp_code)).OrderBy(c => c.ACC_HEAD);
                 // At runtime the designer's DropDownList style is replaced with DropDown, so that
                 // suggest-append autocomplete over the listed names works. Typed text that matches
                 // no name leaves SelectedValue null.
@@ -238,11 +238,10 @@ namespace nortatra.fa.Forms {
                     rn = nortatra.Core.Class.Main.srow;
                     if ((rn != null))
                     {
-                        int code = Convert.ToInt16(rn.DataSource.code);
+                        int code = Convert.ToInt32(rn.DataSource.code);
                         var ent_coa = ent.fa_coa.Where(d => (d.ACC_CODE == code));
                         // This checks the search list, not ent_coa. If the picked code has no
-                        // fa_coa row, le is null, and the empty catch swallows the resulting
-                        // exception.
+                        // fa_coa row, le is null, and the catch shows the resulting error.
                         if (Accode.Any())
                         {
                             var le = ent_coa.FirstOrDefault();
@@ -261,6 +260,7 @@ namespace nortatra.fa.Forms {
             }
             catch (Exception ex)
             {
+                nortatra.Core.Class.Support.ShowError(ex);
             }
         }
         
@@ -307,17 +307,17 @@ namespace nortatra.fa.Forms {
                     else
                     {
                         // Edit Mode
-                        short ID = Convert.ToInt16(this.txtcode.Tag);
+                        int ID = Convert.ToInt32(this.txtcode.Tag);
                         var rt1 = ent.fa_coa.Where(d => (d.ACC_CODE == ID));
                         if (rt1.Any())
                         {
                             var rt2 = rt1.FirstOrDefault();
                             rt2.ACC_NAME = this.txtname.Text;
-                            // Edit mode overwrites CREATED_ON with the current time, so after any
-                            // edit it holds the time of the last save, not the time of creation.
+                            // Edit mode keeps CREATED_ON, the time of creation; it is set only on an
+                            // account that has none.
                             rt2.COMPID = nortatra.Core.Class.Main.gs_comp_code;
                             rt2.ShowInDashBoard = this.chkdb.CheckState == System.Windows.Forms.CheckState.Checked;
-                            rt2.CREATED_ON = DateTime.Now;
+                            rt2.CREATED_ON = rt2.CREATED_ON ?? DateTime.Now;
                             rt2.Parent_code = (int)this.cboparent.SelectedValue;
                             rt2.Started_on = this.dtstart.Value;
                             rt2.OpBal_credit = Convert.ToDecimal(this.txtcr.Text);
@@ -367,9 +367,10 @@ namespace nortatra.fa.Forms {
         
         private void flex_Click(object sender, System.EventArgs e)
         {
-            // Column 0 of the clicked row holds the account code. On the header row this is the
-            // text "Code", so the conversion throws, and no handler catches it here.
-            int ID = Convert.ToInt16(this.flex[this.flex.Row, 0]);
+            // Column 0 of the clicked row holds the account code. The header row holds the text
+            // "Code", and with no row selected Row is -1, so neither is read.
+            if (this.flex.Row < this.flex.Rows.Fixed) return;
+            int ID = Convert.ToInt32(this.flex[this.flex.Row, 0]);
             this.txtcode.Tag = ID;
             this.txtcode.Text = Convert.ToString(ID);
             using (nortatra.Data.IMSEntities ent = new nortatra.Data.IMSEntities())
@@ -408,10 +409,11 @@ namespace nortatra.fa.Forms {
                         if ((this.txtcode.Tag != null))
                         {
                             int ID = Convert.ToInt32(this.txtcode.Tag);
-                            // Find takes the composite key in key order, with 1 as the first part
-                            // and the code as the second. If no row matches, t is null, and the
-                            // next line throws; the catch then shows the generic delete error.
-                            var t = ent.fa_coa.Find(1, ID);
+                            // Find takes the composite key in key order, with the current company
+                            // as the first part and the code as the second. If no row matches, t
+                            // is null, and the next line throws; the catch then shows the generic
+                            // delete error.
+                            var t = ent.fa_coa.Find(nortatra.Core.Class.Main.gs_comp_code, ID);
                             if ((t.Orgin == "system"))
                             {
                                 if ((MessageBox.Show("You are trying delete the system generated A/C . Continue....", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes))

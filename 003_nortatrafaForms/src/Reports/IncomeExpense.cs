@@ -124,8 +124,9 @@ namespace nortatra.fa.Forms.Reports
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Support.ShowError(ex);
             }
         }
 
