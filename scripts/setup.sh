@@ -30,7 +30,7 @@ fi
 make_db() {
   psql_su "-c \"drop database if exists $1 with (force)\""
   psql_su "-c \"create database $1 owner $DBUSER\""
-  PGPASSWORD=$DBPASS psql -v ON_ERROR_STOP=1 -q -h localhost -U "$DBUSER" -d "$1" -f "$root/002_nortatraData/sql/schema.sql" >/dev/null
+  PGPASSWORD=$DBPASS psql -v ON_ERROR_STOP=1 -q -h localhost -U "$DBUSER" -d "$1" -f "$root/nortatra.Data/sql/schema.sql" >/dev/null
 }
 # The shop's database is made once and then kept.
 if [ "$(psql_su "-c \"select 1 from pg_database where datname='$DB'\"")" != "1" ]; then

@@ -47,7 +47,7 @@ namespace nortatra.Core.Class
         public static RibbonLabel infolabel;
 
         // Account groups (Cash-in-Hand, Bank Accounts, Sundry Debtors) and system accounts that the
-        // schema script seeds (002_nortatraData/sql/schema.sql).
+        // schema script seeds (nortatra.Data/sql/schema.sql).
         public static int gs_cmbCash = 1013;
         public static int gs_cmbBank = 1014;
         public static int gs_cmbSDebtors = 1015;
