@@ -9,7 +9,7 @@ home=${NORTATRA_HOME:-$HOME/nortatra}
 mkdir -p "$home"
 cd "$home"
 export MONO_IOMAP=all
-exe="$here/../004_nortatrafrontend/bin/Debug/nortatra.frontend.exe"
+exe="$here/../nortatra.frontend/bin/Debug/nortatra.frontend.exe"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono "$exe"
 else
