@@ -250,7 +250,7 @@ namespace nortatra.Core.Class
             LocalReport report = new LocalReport();
             foreach (DataTable table in rptData)
             {
-                report.DataSources.Add(new ReportDataSource(table.TableName, (table)));
+                report.DataSources.Add(new ReportDataSource(table.TableName, table));
             }
             // Both are set to the same file path; the path is Reports under the application's
             // startup folder.
@@ -335,7 +335,7 @@ namespace nortatra.Core.Class
             
             foreach (DataTable table in rptData)
             {
-                report.DataSources.Add(new ReportDataSource(table.TableName, (table)));
+                report.DataSources.Add(new ReportDataSource(table.TableName, table));
             }
             report.ReportEmbeddedResource = Path.Combine(Application.StartupPath, $"Reports{Path.DirectorySeparatorChar}" + rptName);
             report.ReportPath = Path.Combine(Application.StartupPath, $"Reports{Path.DirectorySeparatorChar}" + rptName);
