@@ -39,8 +39,8 @@ namespace nortatra.fa.Forms
                     // report definition binds to these names.
                     IList<DataTable> dt = new List<DataTable>();
 
-                    var qqq = from d in db.Companies select d;
-                    DataTable dt1 = qqq.ToList().ConvetToTable();
+                    var companies = from d in db.Companies select d;
+                    DataTable dt1 = companies.ToList().ConvetToTable();
                     dt1.TableName = "company";
                     dt.Add(dt1);
 
@@ -49,9 +49,9 @@ namespace nortatra.fa.Forms
                     // One anonymous row is projected per Companies row. The opening balance fields
                     // are fixed at 0 here, since the opening figure is written into the Data table
                     // instead.
-                    var qq = from d in db.Companies
-                             select new { head = Headname, opbaldr = 0, opbalcr = 0, ftime = p.FromDate, Totime = p.ToDate };
-                    DataTable dt2 = qq.ToList().ConvetToTable();
+                    var otherDetails = from d in db.Companies
+                                       select new { head = Headname, opbaldr = 0, opbalcr = 0, ftime = p.FromDate, Totime = p.ToDate };
+                    DataTable dt2 = otherDetails.ToList().ConvetToTable();
                     dt2.TableName = "otherDetails";
                     dt.Add(dt2);
 
@@ -70,8 +70,8 @@ namespace nortatra.fa.Forms
             {
                 // The stored procedure result is read with ToList before the projection runs, so
                 // the type-code mapping happens in memory.
-                var qq = (from d in db.GetLedgerData(p.Head, p.FromDate, p.ToDate) select d);
-                var jURNAL = qq.ToList().Select(
+                var entries = (from d in db.GetLedgerData(p.Head, p.FromDate, p.ToDate) select d);
+                var journal = entries.ToList().Select(
                     d =>
                     {
 
@@ -150,14 +150,14 @@ namespace nortatra.fa.Forms
 
                 var op = (from d in db.GetAcOpeningBalance(p.Head, p.FromDate)
                           select d);
-                DataTable ledger = jURNAL.ToList().ConvetToTable();
+                DataTable ledger = journal.ToList().ConvetToTable();
                 double? opbaldr = 0; double? opbalcr = 0;
 
                 opbaldr = op.FirstOrDefault().OpBal_dr;
                 opbalcr = op.FirstOrDefault().OpBal_cr;
 
-                double? cl = 0;
-                double? dr = 0;
+                double? netDr = 0;
+                double? netCr = 0;
 
                 var opBal = (from d in db.fa_coa
                              where d.ACC_CODE == p.Head
@@ -177,18 +177,18 @@ namespace nortatra.fa.Forms
                 }
 
 
-                cl = 0;
+                netDr = 0;
                 // When the two opening sides are equal the else branch runs and both sides come
                 // out 0.
                 if (opbalcr < opbaldr)
                 {
-                    cl = (opbaldr - opbalcr);
-                    dr = 0;
+                    netDr = (opbaldr - opbalcr);
+                    netCr = 0;
                 }
                 else
                 {
-                    dr = (opbalcr - opbaldr);
-                    cl = 0;
+                    netCr = (opbalcr - opbaldr);
+                    netDr = 0;
                 }
                 // Synthetic opening row dated the day before FromDate with ID 0, so the ascending
                 // ID sort puts it first. The net opening balance goes on one side only: opening
@@ -196,8 +196,8 @@ namespace nortatra.fa.Forms
                 DataRow dw = ledger.Rows.Add();
                 dw["ACC_NAME"] = "Opening Balance b/d";
                 dw["jv_Date"] = p.FromDate.AddDays(-1);
-                dw["dr"] = cl;
-                dw["cr"] = dr;
+                dw["dr"] = netDr;
+                dw["cr"] = netCr;
                 dw["jv_type"] = 10;
                 dw["ID"] = 0;
 
