@@ -348,8 +348,7 @@ namespace nortatra.fa.Forms
                     int code = Convert.ToInt32(Main.srow.DataSource.CODE); var qry = from d in db.fa_coa where d.ACC_CODE == code select d;
                     if (qry.Any())
                     {
-                        nortatra.Data.fa_coa row = qry.FirstOrDefault();
-                        cborefac.SelectedValue = row.ACC_CODE;
+                        cborefac.SelectedValue = qry.FirstOrDefault().ACC_CODE;
                     }
 
                 }
