@@ -49,7 +49,7 @@ namespace nortatra.fa.Forms
 
         private void btnProc_Click(object sender, EventArgs e)
         {
-            string commnd = "";
+            string instanceName = "";
             try
             {
                 if (string.IsNullOrEmpty(this.txtStartYear.Text))
@@ -59,7 +59,7 @@ namespace nortatra.fa.Forms
                 string location = Assembly.GetEntryAssembly().Location;
                 string exeConfigurationFilename = location;
                 Configuration configuration = ConfigurationManager.OpenExeConfiguration(exeConfigurationFilename);
-                string myConnectionString = "";
+                string databaseFile = "";
                 string dataSource = "";
                 using (IMSEntities entities = new IMSEntities())
                 {
@@ -70,11 +70,11 @@ namespace nortatra.fa.Forms
                     {
                         if (builder.ContainsKey("Initial Catalog"))
                         {
-                            myConnectionString = builder["Initial Catalog"] as string;
+                            databaseFile = builder["Initial Catalog"] as string;
                         }
                         else
                         {
-                            myConnectionString = builder["attachdbfilename"] as string;
+                            databaseFile = builder["attachdbfilename"] as string;
                         }
                         if (builder.ContainsKey("data source"))
                         {
@@ -87,8 +87,8 @@ namespace nortatra.fa.Forms
                 }
                 // The path comes from the catalog or attached file name. The data and log files
                 // are expected side by side as name.mdf and name_log.ldf.
-                this.dbPath = Path.GetDirectoryName(myConnectionString);
-                this.dbName = Path.GetFileNameWithoutExtension(myConnectionString);
+                this.dbPath = Path.GetDirectoryName(databaseFile);
+                this.dbName = Path.GetFileNameWithoutExtension(databaseFile);
                 string[] strArray = dataSource.Split(new char[] { '\\' });
                 // The data source must contain a backslash, as in "(localdb)\MSSQLLocalDB", which
                 // gives "MSSQLLocalDB". Without one, indexing fails and the catch shows the error.
@@ -100,10 +100,10 @@ namespace nortatra.fa.Forms
                 }
                 // Set only once the name has passed the check, so the catch restarts the instance
                 // only when a stop may have been issued.
-                commnd = strArray[1];
+                instanceName = strArray[1];
                 // Stops the LocalDB instance so the .mdf and .ldf files are released for copying,
                 // waiting (-1, no time limit) until the stop has finished.
-                ExecuteCommand("sqllocaldb  stop " + commnd, -1);
+                ExecuteCommand("sqllocaldb  stop " + instanceName, -1);
                 string fileName = Path.Combine(this.dbPath, this.txtStartYear.Text + ".mdf");
                 // File.Copy does not overwrite, so a starting-year name whose files already exist
                 // throws here. The catch then restarts the instance.
@@ -122,9 +122,9 @@ namespace nortatra.fa.Forms
             }
             catch (Exception ex)
             {
-                if (!string.IsNullOrEmpty(commnd))
+                if (!string.IsNullOrEmpty(instanceName))
                 {
-                    ExecuteCommand("sqllocaldb  start " + commnd, 0x3e8);
+                    ExecuteCommand("sqllocaldb  start " + instanceName, 0x3e8);
                 }
                 nortatra.Core.Class.Support.ShowError(ex);
             }
