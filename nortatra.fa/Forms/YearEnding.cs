@@ -57,8 +57,7 @@ namespace nortatra.fa.Forms
                     throw new Exception("Invalid Starting year name");
                 }
                 string location = Assembly.GetEntryAssembly().Location;
-                string exeConfigurationFilename = location;
-                Configuration configuration = ConfigurationManager.OpenExeConfiguration(exeConfigurationFilename);
+                Configuration configuration = ConfigurationManager.OpenExeConfiguration(location);
                 string databaseFile = "";
                 string dataSource = "";
                 using (IMSEntities entities = new IMSEntities())
