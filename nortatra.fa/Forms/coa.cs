@@ -228,8 +228,8 @@ namespace nortatra.fa.Forms {
                 {
                     // The search list holds only user-created accounts where ACC_LEVEL is 101.
                     var il = ent.getChartofAccounts().Where(c => ((c.ACC_LEVEL == 101) && (c.orgin == "user")));
-                    var Accode = il.Select(c => new { Name = c.ACC_HEAD, code = c.ACC_CODE, AccountCode = c.ACC_CODE }).OrderBy(c1 => c1.Name).ToList();
-                    Search src = new Search(Accode, 3, null);
+                    var accounts = il.Select(c => new { Name = c.ACC_HEAD, code = c.ACC_CODE, AccountCode = c.ACC_CODE }).OrderBy(c1 => c1.Name).ToList();
+                    Search src = new Search(accounts, 3, null);
                     src.ShowDialog();
                     dynamic rn;
                     // The Search dialog returns its choice through the shared Main.srow, not as a
@@ -242,7 +242,7 @@ namespace nortatra.fa.Forms {
                         var ent_coa = ent.fa_coa.Where(d => (d.ACC_CODE == code));
                         // This checks the search list, not ent_coa. If the picked code has no
                         // fa_coa row, le is null, and the catch shows the resulting error.
-                        if (Accode.Any())
+                        if (accounts.Any())
                         {
                             var le = ent_coa.FirstOrDefault();
                             this.txtname.Text = le.ACC_NAME;
