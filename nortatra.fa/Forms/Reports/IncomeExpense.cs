@@ -45,20 +45,20 @@ namespace nortatra.fa.Forms.Reports
                     // Only accounts with some nonzero balance figure are kept; the query runs once
                     // per ToList below, four times in all.
                     var q = en.GetTBData(dtpdatef.Value, dtpdatet.Value).Where(d => d.Opcr > 0 || d.Opdr > 0 || d.Prvcr > 0 || d.Prvdr>0 || d.Curcr > 0 || d.Curdr > 0);
-                    var q1 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1001).ToList());
-                    q1.TableName = "INCOME";
-                   var q2 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1002).ToList());
-                    q2.TableName = "EXPENSE";
-                    var q3 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1003).ToList());
-                    q3.TableName = "ASSET";
-                    var q4 = Support.ConvetToTable(q.Where(c => c.GroupAC == 1004).ToList());
-                    q4.TableName = "LIABILITY";
+                    var income = Support.ConvetToTable(q.Where(c => c.GroupAC == 1001).ToList());
+                    income.TableName = "INCOME";
+                    var expense = Support.ConvetToTable(q.Where(c => c.GroupAC == 1002).ToList());
+                    expense.TableName = "EXPENSE";
+                    var asset = Support.ConvetToTable(q.Where(c => c.GroupAC == 1003).ToList());
+                    asset.TableName = "ASSET";
+                    var liability = Support.ConvetToTable(q.Where(c => c.GroupAC == 1004).ToList());
+                    liability.TableName = "LIABILITY";
 
                     
                     // Resetting to 1 keeps only the header row, clearing the result of any earlier
                     // run.
                     flex.Rows.Count = 1;
-                    foreach (DataRow dr in q1.Rows)
+                    foreach (DataRow dr in income.Rows)
                     {
                         // Only positive credit totals are listed on the left side (columns 1 and
                         // 2); zero or negative totals are skipped.
@@ -69,7 +69,7 @@ namespace nortatra.fa.Forms.Reports
                             crow[2] = dr["TotCr"];
                         }
                     }
-                    foreach (DataRow dr in q3.Rows)
+                    foreach (DataRow dr in asset.Rows)
                     {
                         if (Convert.ToDouble(dr["TotCr"]) > 0)
                         {
@@ -83,7 +83,7 @@ namespace nortatra.fa.Forms.Reports
                     // i starts at 1 because row 0 is the header, so with 3 credit rows and 5
                     // debits, debits land on rows 1–3 and two rows are added.
                     int rowscount=flex.Rows.Count;int i=1;
-                    foreach (DataRow dr in q2.Rows)
+                    foreach (DataRow dr in expense.Rows)
                     {
                         if (Convert.ToDouble(dr["TotDr"]) > 0)
                         {
@@ -104,7 +104,7 @@ namespace nortatra.fa.Forms.Reports
                             crow[4] = dr["TotDr"];
                         }
                     }
-                    foreach (DataRow dr in q4.Rows)
+                    foreach (DataRow dr in liability.Rows)
                     {
                         if (Convert.ToDouble(dr["TotDr"]) > 0)
                         {
