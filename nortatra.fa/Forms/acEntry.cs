@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using nortatra.Core.Class;
 using nortatra.Data;
+using Support = nortatra.Core.Class.Support;
 
 namespace nortatra.fa.Forms
 {
@@ -31,7 +32,7 @@ namespace nortatra.fa.Forms
         private bool CashBank => jvType >= 2 && jvType <= 5;
 
         // Receipts credit the lines and debit the cash or bank account; payments the reverse.
-        private bool Receipt => jvType == 2 || jvType == 4;
+        private bool Receipt => jvType == (int)Support.JV_Types.Customer_Receipt || jvType == (int)Support.JV_Types.Bank_Receipt;
 
         private void acEntry_Load(object sender, EventArgs e)
         {
