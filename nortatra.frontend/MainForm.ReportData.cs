@@ -23,7 +23,6 @@ namespace nortatra.frontend
     public partial class MainForm : C1RibbonForm
     {
       
-        #region "Form 4"
         /// <summary>
         /// Returns three tables in a fixed order, named InvDet, company and InvMaster, so the
         /// report can bind each one by name.
@@ -139,6 +138,5 @@ namespace nortatra.frontend
         }
 
 
-        #endregion
     }
 }
