@@ -35,7 +35,7 @@ namespace nortatra.frontend.Forms
         public C1.Win.C1FlexGrid.C1FlexGrid grd;
         private System.Windows.Forms.CheckBox chkQty;
 
-        private string reporttType = "";
+        private string reportType = "";
 
         private System.ComponentModel.IContainer components = null;
 
@@ -47,8 +47,8 @@ namespace nortatra.frontend.Forms
         public dashboard2(string rptType)
         {
             InitializeComponent();
-            reporttType = rptType;
-            if (reporttType == "deadStock")
+            reportType = rptType;
+            if (reportType == "deadStock")
             {
                 cartesianChart2.Visible = false;
                 c1DeadStock.Visible = true;
@@ -56,7 +56,7 @@ namespace nortatra.frontend.Forms
                 Text = "Dead Stock details";
             }
             else
-            if (reporttType == "Transaction")
+            if (reportType == "Transaction")
             {
                 Text = "Transaction details";
                 cartesianChart2.Visible = false;
@@ -83,15 +83,15 @@ namespace nortatra.frontend.Forms
         /// </summary>
         private ChartValues<double> TochartValues(List<double?> p)
         {
-            ChartValues<double> TochartValues = new ChartValues<double>();
+            ChartValues<double> chartValues = new ChartValues<double>();
             if (p != null)
             {
                 foreach (var item in p)
                 {
-                    TochartValues.Add(item.GetValueOrDefault());
+                    chartValues.Add(item.GetValueOrDefault());
                 }
             }
-            return TochartValues;
+            return chartValues;
         }
 
         public void viewDeadStock()
@@ -232,7 +232,7 @@ namespace nortatra.frontend.Forms
         {
             try
             {
-                if (reporttType == "deadStock")
+                if (reportType == "deadStock")
                 {
                     cartesianChart2.Visible = false;
                     c1DeadStock.Visible = true;
@@ -240,7 +240,7 @@ namespace nortatra.frontend.Forms
                 }
                 else
 
-                if (reporttType == "Transaction")
+                if (reportType == "Transaction")
                 {
                     transactionReportAsync().GetAwaiter().GetResult();
                 }
@@ -300,9 +300,9 @@ namespace nortatra.frontend.Forms
         {
             using (var client = new HttpClient())
             {
-                string jsonn = JsonConvert.SerializeObject(trn);
+                string json = JsonConvert.SerializeObject(trn);
                 
-                var datas = new StringContent(jsonn, Encoding.UTF8, "application/json");
+                var datas = new StringContent(json, Encoding.UTF8, "application/json");
                 var url = "https://localhost:44356/api/Transactions" + "?email=demo.user@mail.example";
                 HttpResponseMessage response = await client.PostAsync(url, datas);
             }
