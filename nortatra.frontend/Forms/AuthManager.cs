@@ -149,16 +149,16 @@ namespace nortatra.frontend.Forms
                     {
                         // This is the next permission ID, not a module ID. It is the largest
                         // existing ID plus 1, or 1 on an empty table; IDs up to 40 give 41.
-                        int ModuleID = 1;
+                        int nextID = 1;
                         if (_ERP.UserAceessPermissions.Any())
-                            ModuleID = _ERP.UserAceessPermissions.Max(c => c.ID) + 1;
+                            nextID = _ERP.UserAceessPermissions.Max(c => c.ID) + 1;
                         foreach (var m in _ERP.Modules)
                         {
                             var existing = _ERP.UserAceessPermissions.Where(d => d.UserID == userid && d.ModuleID == m.ModuleID);
                             if (!existing.Any())
                             {
-                                var db = new UserAceessPermission { ModuleID = m.ModuleID, ID = ModuleID++, ADD = false, EDIT = false, DELETE = false, VIEW = false, UserID = userid };
-                                _ERP.UserAceessPermissions.Add(db);
+                                var permission = new UserAceessPermission { ModuleID = m.ModuleID, ID = nextID++, ADD = false, EDIT = false, DELETE = false, VIEW = false, UserID = userid };
+                                _ERP.UserAceessPermissions.Add(permission);
                                 _ERP.SaveChanges();
                             }
                         }
