@@ -41,7 +41,7 @@ namespace nortatra.frontend
                     using (var pr = new PrintReport())
                     {
 
-                        var cc = ltype[Math.Min(i, ltype.Length - 1)];
+                        var copyType = ltype[Math.Min(i, ltype.Length - 1)];
 
                         List<rptParams> report = new List<rptParams>();
                         // run report
@@ -49,7 +49,7 @@ namespace nortatra.frontend
                         report.Add(new rptParams() { paramName = "InvHead", paramValue = "" });
                         report.Add(new rptParams() { paramName = "TC", paramValue = "" });
                         report.Add(new rptParams() { paramName = "InvCaption", paramValue = "" });
-                        report.Add(new rptParams() { paramName = "CopyType", paramValue = cc });
+                        report.Add(new rptParams() { paramName = "CopyType", paramValue = copyType });
                         pr.Params = report;
                         string RPTmae = ""; bool chkPass = false;
                         double ReportWidth = 3;
@@ -70,7 +70,7 @@ namespace nortatra.frontend
                         RPTmae = InvRDL;
                         // The document name puts the copy number first. For example, i = 0 and
                         // InvNO = 42 give "1Tax Invoice-42".
-                        pr.Run(ds, RPTmae, ((i + 1) + "Tax Invoice-" + InvNO), cc, di);
+                        pr.Run(ds, RPTmae, ((i + 1) + "Tax Invoice-" + InvNO), copyType, di);
                     }
                 }
 

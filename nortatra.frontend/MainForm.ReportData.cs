@@ -39,7 +39,7 @@ namespace nortatra.frontend
                 // The inner join with TaxMasters drops any line whose TaxID has no tax row. Each
                 // tax share is GrossAmt times its rate over 100, so a gross of 1000 at 9% SGST
                 // gives 90.
-                var Inv4 = db.InvoiceDetails.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year)
+                var invLines = db.InvoiceDetails.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year)
                    .Join(db.TaxMasters, d => d.TaxID, t => t.ID, (d, t) => new
                    {
                        SLNO= d.SLNO,
@@ -67,7 +67,7 @@ namespace nortatra.frontend
                 double? netsgst = 0;
                 double? netcgst = 0;
                 double? netigst = 0;
-                foreach(var d in Inv4)
+                foreach(var d in invLines)
                 {
                     netsgst = netsgst +  d.GrossAmt * d.SGST / 100;
                     netcgst = netcgst + d.GrossAmt * d.CGST / 100;
@@ -78,7 +78,7 @@ namespace nortatra.frontend
 
 
 
-                DataTable invDettable = Inv4.ConvetToTable();
+                DataTable invDettable = invLines.ConvetToTable();
                   invDettable.TableName = "InvDet";
                 reportData.Add(invDettable);
                 //comapny table
