@@ -217,7 +217,7 @@ namespace nortatra.frontend
                     // Difference between the rounded and the unrounded total. Math.Round rounds
                     // halves to even. Example: 102.40 gives -0.40, 102.60 gives +0.40, and 102.50
                     // gives -0.50.
-                    double? rof = (Double)(Math.Round((Double)gpamt) - (Double)(gpamt) );
+                    double? rof = Math.Round((Double)gpamt) - (Double)(gpamt);
 
                     using (var transaction = ctx.Database.BeginTransaction())
                     {

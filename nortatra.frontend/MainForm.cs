@@ -325,11 +325,11 @@ namespace nortatra.frontend
                         // A QtyBehavior outside 1, 0 and -1 leaves the button without a large
                         // image.
                         if (item.QtyBehavior == 1)
-                            ribb.LargeImage = ((System.Drawing.Image)(nortatra.frontend.Properties.Resources.shop_cart_icon_32x32));
+                            ribb.LargeImage = nortatra.frontend.Properties.Resources.shop_cart_icon_32x32;
                         else if (item.QtyBehavior == 0)
-                            ribb.LargeImage = ((System.Drawing.Image)(nortatra.frontend.Properties.Resources.product_sales_report_icon32x32));
+                            ribb.LargeImage = nortatra.frontend.Properties.Resources.product_sales_report_icon32x32;
                         else if (item.QtyBehavior == -1)
-                            ribb.LargeImage = ((System.Drawing.Image)(nortatra.frontend.Properties.Resources.product_sales_report_icon32x32));
+                            ribb.LargeImage = nortatra.frontend.Properties.Resources.product_sales_report_icon32x32;
 
                         ribb.Text = item.InvTypeName;
                         ribb.Visible = true;
@@ -341,7 +341,7 @@ namespace nortatra.frontend
                             // These invoice windows are owned, not MDI children. They stay above
                             // this form and close with it.
                             this.IsMdiContainer = true;
-                            InvoicePOS f = new InvoicePOS((int)invTypeId);
+                            InvoicePOS f = new InvoicePOS(invTypeId);
                             f.Owner = this;
                             f.VisualStyle = this.VisualStyle;
                             f.Show(this);
