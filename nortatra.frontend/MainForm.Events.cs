@@ -256,8 +256,7 @@ namespace nortatra.frontend
                     if (!string.IsNullOrEmpty(lastPath))
                         folderBrowserDialog.SelectedPath = lastPath;
 
-                    DialogResult result = folderBrowserDialog.ShowDialog();
-                    if (result == DialogResult.OK)
+                    if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                     {
                         String backupFolder = "";
                         using (IMSEntities COMPANYCONTEXT = new IMSEntities())
@@ -485,8 +484,7 @@ namespace nortatra.frontend
                     }
 
 
-                    var st = nortatra.Core.Class.Main.Props.DashBoard;
-                    if (st == Answer.Yes)
+                    if (nortatra.Core.Class.Main.Props.DashBoard == Answer.Yes)
                     {
                         IsMdiContainer = true;
                         dashboard db = new dashboard();
@@ -506,11 +504,10 @@ namespace nortatra.frontend
             if (Support.PrintHandle == "1")
             {
 
-                string connectionString = cnstr;
                 try
                 {
 
-                    Support.dep = new SqlTableDependency<KotMaster>(connectionString);
+                    Support.dep = new SqlTableDependency<KotMaster>(cnstr);
                     Support.dep.OnChanged += Dep_OnChanged;
                     Support.dep.Start(120, 180);
                 }
@@ -539,8 +536,7 @@ namespace nortatra.frontend
                     if (kot.Status == 2)
                     {
 
-                        var Printer = ConfigurationSettings.AppSettings["KOTPRINTER"] ?? "";
-                        PrintReport.TargetPrinter = Printer;
+                        PrintReport.TargetPrinter = ConfigurationSettings.AppSettings["KOTPRINTER"] ?? "";
 
                         var RData = InvoicePOS._KOT_ReportData(kot.ID);
 
@@ -558,8 +554,7 @@ namespace nortatra.frontend
                     }
                     else if (kot.Status == 4)
                     {
-                        var Printer = ConfigurationSettings.AppSettings["KOTPRINTER"] ?? "";
-                        PrintReport.TargetPrinter = Printer;
+                        PrintReport.TargetPrinter = ConfigurationSettings.AppSettings["KOTPRINTER"] ?? "";
 
                         var RData = InvoicePOS._KOT_ReportData(kot.ID);
 
@@ -629,10 +624,9 @@ namespace nortatra.frontend
             string input = "";
             if (Support.InputBox("Input Your current password", "Current Password", true, false, null, ref input) == DialogResult.OK)
             {
-                string usrpwd = input;
                 using (IMSEntities imsContext = new IMSEntities())
                 {
-                    string pwd = Support.GetMd5Hash(usrpwd);
+                    string pwd = Support.GetMd5Hash(input);
                     var users = imsContext.Users.Where(x => x.UserId == Main.gs_USERID);
                     if (users.Any())
                     {

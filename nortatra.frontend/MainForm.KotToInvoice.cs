@@ -188,8 +188,7 @@ namespace nortatra.frontend
             // default client and transaction type must fit in it.
             string Narration = ""; int CustID = Convert.ToInt16(Support.DefaultClient);
             int InvTyp = Convert.ToInt16(Support.DefaultTransactionType);
-            int TRID = InvTyp;
-            int InvoiceNo = nextID(TRID);
+            int InvoiceNo = nextID(InvTyp);
 
             using (IMSEntities ctx = new IMSEntities())
             {
