@@ -34,8 +34,7 @@ namespace nortatra.frontend
                     System.Drawing.Color myColor = nortatra.Core.Class.Main.Props.QuotationColorScheme;
                     string colorcode = "#" + myColor.R.ToString("X2") + myColor.G.ToString("X2") + myColor.B.ToString("X2");
                     nortatra.Core.Class.Main.Props.Colorcode = colorcode;                    
-                    var s = Support.XmlSerialize<velsaRexProps>(Main.Props);
-                    System.IO.File.WriteAllText(System.Environment.CurrentDirectory + "\\defaults.xml", s);
+                    System.IO.File.WriteAllText(System.Environment.CurrentDirectory + "\\defaults.xml", Support.XmlSerialize<velsaRexProps>(Main.Props));
                     MessageBox.Show("Settings saved successfully.\nPlease close and restart appliction to reflect changes", "Settings", MessageBoxButtons.OK, MessageBoxIcon.Information);                    
                 }
                 catch (Exception ex)
@@ -60,8 +59,7 @@ namespace nortatra.frontend
             {
                 if (System.IO.File.Exists(System.Environment.CurrentDirectory + "\\defaults.xml"))
                 {
-                    string s = System.IO.File.ReadAllText(System.Environment.CurrentDirectory + "\\defaults.xml");
-                    Main.Props = Support.XmlDeserialize<velsaRexProps>(s);
+                    Main.Props = Support.XmlDeserialize<velsaRexProps>(System.IO.File.ReadAllText(System.Environment.CurrentDirectory + "\\defaults.xml"));
                     Main.Props.QuotationColorScheme = System.Drawing.ColorTranslator.FromHtml(Main.Props.Colorcode);
                     propertyGrid1.SelectedObject = Main.Props;
                 }

@@ -58,8 +58,7 @@ namespace nortatra.frontend.Forms
                         {
                             if (row.Index > 1)
                             {
-                                var value = (bool)flex[1, e.Col];
-                                flex[row.Index, e.Col] = value;
+                                flex[row.Index, e.Col] = (bool)flex[1, e.Col];
                                 // Each call passes a row index above 1, so the recursion never
                                 // re-enters this branch and runs once per module row.
                                 flex_AfterEdit(sender, new C1.Win.C1FlexGrid.RowColEventArgs(row.Index, e.Col));
