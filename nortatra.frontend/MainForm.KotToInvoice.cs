@@ -235,7 +235,7 @@ namespace nortatra.frontend
                                 InvTypeID = InvTyp,
                                 FISCAL = FiscalYear,
                                 InvDate = DateTime.Now,
-                                PayMode = 1,
+                                PayMode = (int)PayMode.Credit,
                                 Type = Main.gs_cmbCash_InHand,
 
                                 VchNo = kotd.TableMaster.TableName + " (KOT-" + kotd.ID.ToString() + ")",

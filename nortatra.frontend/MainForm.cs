@@ -268,7 +268,7 @@ namespace nortatra.frontend
                     btntrnOutward.ToolTip = Main.OutWards + " etc...";
                     btntrnInward.ToolTip = Main.InWards + " etc...";
                     // Reset to 0 first so only the check below can set the services mode.
-                    nortatra.Core.Class.Main.buzType = 0;
+                    nortatra.Core.Class.Main.buzType = (int)BusinessType.Sales;
                     // The comparison below is ordinal and case-sensitive, so any value other than
                     // exactly "Sales" switches the captions to services and sets buzType to 1.
                     var type = Main.Props.DefaultBusinessType.ToString() ?? "";
@@ -278,7 +278,7 @@ namespace nortatra.frontend
                         {
                             rbnbtnproduct.Text = "Services";
                             rbnbtnProductType.Text = "Services Type";
-                            Main.buzType = 1;
+                            Main.buzType = (int)BusinessType.Service;
                             rbnbtnproduct.Text = "Services";
                             rbnbtnProductType.Text = "Services Type";
                             btntrnOutward.Text = "Services";
