@@ -111,7 +111,7 @@ namespace nortatra.frontend
             ledger.Show(this);
         }
 
-        #region Trial Balance
+        #region Bank Book
 
         private void ribbonButton81_Click(object sender, EventArgs e)
         {
@@ -122,7 +122,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Balance Sheet
+        #region Trial Balance
 
         private void ribbonButton9_Click(object sender, EventArgs e)
         {
@@ -154,7 +154,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Cahh Flow
+        #region Balance Sheet
         private void ribbonButton11_Click(object sender, EventArgs e)
         {
             IsMdiContainer = true;
@@ -164,7 +164,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Stock Register
+        #region Inward Register
 
         private void ribbonButton251_Click(object sender, EventArgs e)
         {
@@ -175,7 +175,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Negative Stock Register
+        #region Outward Register
 
         private void ribbonButton25_Click(object sender, EventArgs e)
         {
@@ -186,7 +186,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Zero Stock Register
+        #region Stock Register
 
         private void ribbonButton252_Click(object sender, EventArgs e)
         {
@@ -197,7 +197,7 @@ namespace nortatra.frontend
         }
 
         #endregion
-        #region Settings
+        #region Users
 
         private void ribbonButton141_Click(object sender, EventArgs e)
         {
@@ -677,7 +677,7 @@ namespace nortatra.frontend
 
         #endregion
 
-        #region Stock
+        #region Outward Transactions
         private void ribbonButton24_Click_1(object sender, EventArgs e)
         {
             IsMdiContainer = true;
@@ -687,7 +687,7 @@ namespace nortatra.frontend
         }
         #endregion
 
-        #region Sales
+        #region Inward Transactions
         private void ribbonButton25_Click_1(object sender, EventArgs e)
         {
             IsMdiContainer = true;
