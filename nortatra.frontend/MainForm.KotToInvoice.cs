@@ -188,8 +188,7 @@ namespace nortatra.frontend
             // default client and transaction type must fit in it.
             string Narration = ""; int CustID = Convert.ToInt16(Support.DefaultClient);
             int InvTyp = Convert.ToInt16(Support.DefaultTransactionType);
-            int TRID = InvTyp;
-            int InvoiceNo = nextID(TRID);
+            int InvoiceNo = nextID(InvTyp);
 
             using (IMSEntities ctx = new IMSEntities())
             {
@@ -217,7 +216,7 @@ namespace nortatra.frontend
                     // Difference between the rounded and the unrounded total. Math.Round rounds
                     // halves to even. Example: 102.40 gives -0.40, 102.60 gives +0.40, and 102.50
                     // gives -0.50.
-                    double? rof = (Double)(Math.Round((Double)gpamt) - (Double)(gpamt) );
+                    double? rof = Math.Round((Double)gpamt) - (Double)(gpamt);
 
                     using (var transaction = ctx.Database.BeginTransaction())
                     {
@@ -236,7 +235,7 @@ namespace nortatra.frontend
                                 InvTypeID = InvTyp,
                                 FISCAL = FiscalYear,
                                 InvDate = DateTime.Now,
-                                PayMode = 1,
+                                PayMode = (int)PayMode.Credit,
                                 Type = Main.gs_cmbCash_InHand,
 
                                 VchNo = kotd.TableMaster.TableName + " (KOT-" + kotd.ID.ToString() + ")",
