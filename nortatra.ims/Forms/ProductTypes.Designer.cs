@@ -248,7 +248,7 @@ namespace nortatra.ims.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Product Types";
-            this.Load += new System.EventHandler(this.Unit_Load);
+            this.Load += new System.EventHandler(this.ProductTypes_Load);
             this.FramePlus2.ResumeLayout(false);
             this.FramePlus2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.PictureBox1)).EndInit();

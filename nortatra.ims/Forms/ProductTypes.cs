@@ -241,7 +241,7 @@ namespace nortatra.ims.Forms
             }
         }
 
-        private void Unit_Load(object sender, EventArgs e)
+        private void ProductTypes_Load(object sender, EventArgs e)
         {
             NewEntry();
         }
