@@ -14,7 +14,7 @@ namespace nortatra.ims.Forms
         {
             InitializeComponent();
             // When buzType is 1, the screen is relabelled for services instead of products.
-            if (nortatra.Core.Class.Main.buzType == 1) this.Text = "Services Types";
+            if (nortatra.Core.Class.Main.buzType == (int)nortatra.Core.Class.BusinessType.Service) this.Text = "Services Types";
               nortatra.ims.Class.Support.setUAC(this);
   
         }

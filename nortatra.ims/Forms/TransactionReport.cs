@@ -92,13 +92,13 @@ namespace nortatra.ims.Forms
                     int Typ=0;
                     if (QtyBehavior == -1)
                     {Typ = 7;
-                        Accounts = new List<int> { 2, 4 };
+                        Accounts = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                         {
                             Typ = 8;
                           
-                          Accounts = new List<int> { 3, 5 };
+                          Accounts = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                         }
 
                    // Paid so far: pay modes 0 and 3 count NetAmount plus round-off as paid. Other modes
@@ -118,7 +118,7 @@ namespace nortatra.ims.Forms
                                     Party = d.ClientDetail.PARTY_NAME + "(" + d.VchNo + ")",
                                      Ref = e.Name,
                                     Amount = d.NetAmount,
-                                    Transactions = (d.PayMode == 0 || d.PayMode == 3)
+                                    Transactions = (d.PayMode == (int)PayMode.Cash || d.PayMode == (int)PayMode.UPI)
                                         ? (double)d.NetAmount + (d.RoundOff ?? 0) :
                                     ((double?)(from d1 in db.fa_jh
                                      where
@@ -254,7 +254,7 @@ namespace nortatra.ims.Forms
                 {
                     tm = bill.FirstOrDefault();
                     string InvTypeName = tm.InvType.InvTypeName;
-                    if (tm.PayMode == 1)
+                    if (tm.PayMode == (int)PayMode.Credit)
                     {
                         var Clientexists = db.ClientDetails.Where(d => d.COMPID == companyID && d.ID == tm.ClientID);
 
@@ -275,17 +275,17 @@ namespace nortatra.ims.Forms
                     if (QtyBehavior == -1)
                     {
                         if (cboPType.SelectedIndex == 0)
-                            jv_type_Payements = 2;
+                            jv_type_Payements = (int)Support.JV_Types.Customer_Receipt;
                         else
-                            jv_type_Payements = 4;
+                            jv_type_Payements = (int)Support.JV_Types.Bank_Receipt;
 
                     }
                     else
                     {
                         if (cboPType.SelectedIndex == 0)
-                            jv_type_Payements = 3;
+                            jv_type_Payements = (int)Support.JV_Types.Expense_payment;
                         else
-                            jv_type_Payements = 5;
+                            jv_type_Payements = (int)Support.JV_Types.Bank_Payments;
                     }
                     // Next voucher number within this company, journal type and fiscal year. It
                     // starts at 1 when none exist.
@@ -565,13 +565,13 @@ namespace nortatra.ims.Forms
                     if (QtyBehavior == -1)
                     {
                         Typ = 7;
-                        Accounts = new List<int> { 2, 4 };
+                        Accounts = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                     {
                         Typ = 8;
 
-                        Accounts = new List<int> { 3, 5 };
+                        Accounts = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                     }
                     var output =
                         from j in db.fa_jh

@@ -23,7 +23,7 @@ namespace nortatra.ims.Forms
         public ItemMaster()
         {
             InitializeComponent();
-            if (Main.buzType == 1) Text = "Services";
+            if (Main.buzType == (int)BusinessType.Service) Text = "Services";
             Class.Support.setUAC(this);
         }
 
