@@ -88,17 +88,17 @@ namespace nortatra.ims.Forms
 
                 try
                 {
-                    List<int> Accounts = new List<int>();
+                    List<int> jvTypes = new List<int>();
                     int Typ=0;
                     if (QtyBehavior == -1)
                     {Typ = 7;
-                        Accounts = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                         {
                             Typ = 8;
                           
-                          Accounts = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
+                          jvTypes = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                         }
 
                    // Paid so far: pay modes 0 and 3 count NetAmount plus round-off as paid. Other modes
@@ -123,7 +123,7 @@ namespace nortatra.ims.Forms
                                     ((double?)(from d1 in db.fa_jh
                                      where
                                          d1.jv_fy == FiscalYear && d1.ref_no == d.ID && d1.jv_refgroup == d.InvTypeID && d1.comp_code == Main.gs_comp_code &&
-                                         Accounts.Contains(d1.jv_type)
+                                         jvTypes.Contains(d1.jv_type)
                                      select d1.tot_dr).Sum() ?? 0),
                                     Balance = 0,
                                     d = d,
@@ -268,7 +268,7 @@ namespace nortatra.ims.Forms
 
                     }
 
-                    // These journal types must match the Accounts lists in ViewData and
+                    // These journal types must match the jvTypes lists in ViewData and
                     // grd_DoubleClick, or a saved payment will not appear in Transactions or
                     // Balance.
                     int jv_type_Payements = 0;
@@ -289,9 +289,9 @@ namespace nortatra.ims.Forms
                     }
                     // Next voucher number within this company, journal type and fiscal year. It
                     // starts at 1 when none exist.
-                    int x = 1;
+                    int jvNo = 1;
                     if (db.fa_jh.Any(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear))
-                        x = db.fa_jh.Where(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear).Max(c => c.jv_no) + 1;
+                        jvNo = db.fa_jh.Where(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear).Max(c => c.jv_no) + 1;
                     using (var trans = db.Database.BeginTransaction())
                     {
                         try
@@ -304,7 +304,7 @@ namespace nortatra.ims.Forms
                             var dataNew = new fa_jh
                             {
                                 comp_code = companyID,
-                                jv_no = x,
+                                jv_no = jvNo,
                                 jv_type = jv_type_Payements,
                                 jv_fy = FiscalYear,
                                 jv_date = dtpDate.Value.Date,
@@ -323,7 +323,7 @@ namespace nortatra.ims.Forms
                             fa_jd data = new fa_jd
                             {
                                 COMPID = companyID,
-                                jv_no = x,
+                                jv_no = jvNo,
                                 sl_no = 1,
                                 jv_type = jv_type_Payements,
                                 jv_fy = FiscalYear,
@@ -342,7 +342,7 @@ namespace nortatra.ims.Forms
                             data = new fa_jd
                                 {
                                     COMPID = companyID,
-                                    jv_no = x,
+                                    jv_no = jvNo,
                                     sl_no = 2,
                                     jv_type = jv_type_Payements,
                                     jv_fy = FiscalYear,
@@ -484,9 +484,9 @@ namespace nortatra.ims.Forms
                                 // in this company. If it is missing, one is created under
                                 // gs_cmbSDebtors. Its code is passed on in place of the invoice's
                                 // ClientID.
-                                var showDetails = db.fa_coa.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code &&  c.ACC_NAME == "Cash - " + InvTypeName).Select(d => d);
+                                var cashAccount = db.fa_coa.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code &&  c.ACC_NAME == "Cash - " + InvTypeName).Select(d => d);
 
-                                if (!showDetails.Any())
+                                if (!cashAccount.Any())
                                 {
                                     if (QtyBehavior == 1)
                                         ClintAccout = nortatra.ims.Class.Support.AddOrEditCoa("Cash - " + InvTypeName, nortatra.Core.Class.Main.gs_cmbSDebtors, null, "system", 0, 0);
@@ -495,7 +495,7 @@ namespace nortatra.ims.Forms
                                 }
                                 else
                                 {
-                                    ClintAccout = showDetails.FirstOrDefault().ACC_CODE;
+                                    ClintAccout = cashAccount.FirstOrDefault().ACC_CODE;
                                 }
                             }
                             AccountPayments( i, ClintAccout, QtyBehavior);
@@ -560,24 +560,24 @@ namespace nortatra.ims.Forms
                 {
                     int ID = (int)R["InvNo"];
                     InvoiceMaster tm = (InvoiceMaster)R["d"];
-                    List<int> Accounts = new List<int>();
+                    List<int> jvTypes = new List<int>();
                     int Typ = 0;
                     if (QtyBehavior == -1)
                     {
                         Typ = 7;
-                        Accounts = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                     {
                         Typ = 8;
 
-                        Accounts = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                     }
                     var output =
                         from j in db.fa_jh
                         join c in db.fa_coa
                         on j.jv_ref equals c.ACC_CODE
-                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && c.COMPID == companyID && Accounts.Contains(j.jv_type)
+                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && c.COMPID == companyID && jvTypes.Contains(j.jv_type)
                         select new
                         {
                             jv_no = j.jv_no,
