@@ -137,10 +137,10 @@ namespace nortatra.ims.Class
             {
                 // Permissions are matched on the module name and the logged-in user; if there are
                 // several, the first one wins.
-                var prints = context.UserAceessPermissions.Where(d => d.Module.ModuleName == CaptionString && d.UserID == Main.gs_USERID);
-                if (prints.Any())
+                var permissions = context.UserAceessPermissions.Where(d => d.Module.ModuleName == CaptionString && d.UserID == Main.gs_USERID);
+                if (permissions.Any())
                 {
-                    return prints.FirstOrDefault();
+                    return permissions.FirstOrDefault();
                 }
                 else
                 {
