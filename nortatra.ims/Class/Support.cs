@@ -106,8 +106,7 @@ namespace nortatra.ims.Class
                             fileContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("multipart/form-data");
                             content.Add(fileContent, "image", Path.GetFileName(filePath));
 
-                            string imageId = ID.ToString();
-                            content.Add(new StringContent(imageId), "productID");
+                            content.Add(new StringContent(ID.ToString()), "productID");
 
                             // Add the fileName parameter
                             content.Add(new StringContent(fileName), "imageName");

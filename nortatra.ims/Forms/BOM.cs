@@ -72,8 +72,7 @@ namespace nortatra.ims.Forms
                             // If the product no longer exists, the row is left unchanged.
                             if (quer.Any())
                             {
-                                var q = quer.FirstOrDefault();
-                                double rate = (double) q.Rate;
+                                double rate = (double) quer.FirstOrDefault().Rate;
                                 this.grd.SetUserData(e.Row, "code", Convert.ToString(row.DataSource.Code));
                                 this.grd[e.Row, "code"] = Convert.ToString(row.DataSource.Code);
                                 this.grd[e.Row, "hsn"] = Convert.ToString(row.DataSource.HSN);

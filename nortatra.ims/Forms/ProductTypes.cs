@@ -167,9 +167,8 @@ namespace nortatra.ims.Forms
             {
                 using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities())
                 {
-                    var list = db.ProductTypes.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code 
-                     ).ToList();
-                    var frm = new Search(list, 3, null); frm.ShowDialog();
+                    new Search(db.ProductTypes.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code 
+                     ).ToList(), 3, null).ShowDialog();
                     // srow is filled by the Search dialog when a row is picked. Null means nothing
                     // was chosen, so the form is left unchanged.
                     if (nortatra.Core.Class.Main.srow  != null)
@@ -218,9 +217,7 @@ namespace nortatra.ims.Forms
                             var data = db.ProductTypes.Where(d => d.ID == ID && d.COMPID == nortatra.Core.Class.Main.gs_comp_code);
                             if (data.Any())
                             {
-                                var tm = data.FirstOrDefault();
-
-                                db.ProductTypes.Remove(tm);
+                                db.ProductTypes.Remove(data.FirstOrDefault());
                                 db.SaveChanges();
 
 

@@ -402,16 +402,14 @@ namespace nortatra.ims.Forms
                 cmbCash = Main.gs_cmbCash;
 
 
-                List<fa_coa> bankcash = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbCash).ToList();
-                cborefac.DataSource = bankcash;
+                cborefac.DataSource = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbCash).ToList();
                 cborefac.ValueMember = "acc_code";
                 cborefac.DisplayMember = "acc_name";
             }
             if (cboPType.SelectedIndex == 1)
             {
                 cmbCash = Main.gs_cmbBank;
-                List<fa_coa> bankcash = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
-                cborefac.DataSource = bankcash;
+                cborefac.DataSource = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
                 cborefac.ValueMember = "acc_code";
                 cborefac.DisplayMember = "acc_name";
             }
@@ -588,8 +586,7 @@ namespace nortatra.ims.Forms
                             Narration = j.narration
 
                         };
-                    Search s = new Search(output.ToList(), Typ);
-                    s.ShowDialog();
+                    new Search(output.ToList(), Typ).ShowDialog();
 
                 }
             }

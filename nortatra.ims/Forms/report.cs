@@ -26,8 +26,7 @@ namespace nortatra.ims.Forms
                 string sql = @"SELECT  CAST(m.InvDate AS date) InvDate, dbo.InvTypes.InvTypeName, dbo.InvTypes.ID AS InvType, dbo.ProductMasters.ID AS ProductID, dbo.ProductMasters.ProductName, d.TaxAmt, d.NetAmount,d.ID, d.Qty, d.Rate, d.GrossAmt FROM dbo.InvoiceMasters AS m INNER JOIN dbo.InvoiceDetails AS d ON m.COMPID = d.COMPID AND m.ID = d.ID AND m.InvTypeID = d.InvTypeID AND m.FISCAL = d.FISCAL INNER JOIN dbo.InvTypes ON m.COMPID = dbo.InvTypes.COMPID AND m.InvTypeID = dbo.InvTypes.ID INNER JOIN dbo.ProductMasters ON d.COMPID = dbo.ProductMasters.COMPID AND d.ItemID = dbo.ProductMasters.ID WHERE (CAST(m.InvDate AS date) >= '2022-02-03') AND (CAST(m.InvDate AS date) <= '2022-06-02')    ";
                 // SqlQuery maps columns to invInfo properties by name, so every alias here must
                 // match a property.
-                var datas = db.Database.SqlQuery<invInfo>(sql).ToList().Select(d => d).ToList();
-                grd.DataSource = datas;
+                grd.DataSource = db.Database.SqlQuery<invInfo>(sql).ToList().Select(d => d).ToList();
             }
             grd.AllowSorting = C1.Win.C1FlexGrid.AllowSortingEnum.None;
             grd.AllowMerging = C1.Win.C1FlexGrid.AllowMergingEnum.Nodes;
