@@ -106,8 +106,7 @@ namespace nortatra.ims.Class
                             fileContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("multipart/form-data");
                             content.Add(fileContent, "image", Path.GetFileName(filePath));
 
-                            string imageId = ID.ToString();
-                            content.Add(new StringContent(imageId), "productID");
+                            content.Add(new StringContent(ID.ToString()), "productID");
 
                             // Add the fileName parameter
                             content.Add(new StringContent(fileName), "imageName");
@@ -137,10 +136,10 @@ namespace nortatra.ims.Class
             {
                 // Permissions are matched on the module name and the logged-in user; if there are
                 // several, the first one wins.
-                var prints = context.UserAceessPermissions.Where(d => d.Module.ModuleName == CaptionString && d.UserID == Main.gs_USERID);
-                if (prints.Any())
+                var permissions = context.UserAceessPermissions.Where(d => d.Module.ModuleName == CaptionString && d.UserID == Main.gs_USERID);
+                if (permissions.Any())
                 {
-                    return prints.FirstOrDefault();
+                    return permissions.FirstOrDefault();
                 }
                 else
                 {

@@ -88,17 +88,17 @@ namespace nortatra.ims.Forms
 
                 try
                 {
-                    List<int> Accounts = new List<int>();
+                    List<int> jvTypes = new List<int>();
                     int Typ=0;
                     if (QtyBehavior == -1)
                     {Typ = 7;
-                        Accounts = new List<int> { 2, 4 };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                         {
                             Typ = 8;
                           
-                          Accounts = new List<int> { 3, 5 };
+                          jvTypes = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                         }
 
                    // Paid so far: pay modes 0 and 3 count NetAmount plus round-off as paid. Other modes
@@ -118,12 +118,12 @@ namespace nortatra.ims.Forms
                                     Party = d.ClientDetail.PARTY_NAME + "(" + d.VchNo + ")",
                                      Ref = e.Name,
                                     Amount = d.NetAmount,
-                                    Transactions = (d.PayMode == 0 || d.PayMode == 3)
+                                    Transactions = (d.PayMode == (int)PayMode.Cash || d.PayMode == (int)PayMode.UPI)
                                         ? (double)d.NetAmount + (d.RoundOff ?? 0) :
                                     ((double?)(from d1 in db.fa_jh
                                      where
                                          d1.jv_fy == FiscalYear && d1.ref_no == d.ID && d1.jv_refgroup == d.InvTypeID && d1.comp_code == Main.gs_comp_code &&
-                                         Accounts.Contains(d1.jv_type)
+                                         jvTypes.Contains(d1.jv_type)
                                      select d1.tot_dr).Sum() ?? 0),
                                     Balance = 0,
                                     d = d,
@@ -254,7 +254,7 @@ namespace nortatra.ims.Forms
                 {
                     tm = bill.FirstOrDefault();
                     string InvTypeName = tm.InvType.InvTypeName;
-                    if (tm.PayMode == 1)
+                    if (tm.PayMode == (int)PayMode.Credit)
                     {
                         var Clientexists = db.ClientDetails.Where(d => d.COMPID == companyID && d.ID == tm.ClientID);
 
@@ -268,30 +268,30 @@ namespace nortatra.ims.Forms
 
                     }
 
-                    // These journal types must match the Accounts lists in ViewData and
+                    // These journal types must match the jvTypes lists in ViewData and
                     // grd_DoubleClick, or a saved payment will not appear in Transactions or
                     // Balance.
                     int jv_type_Payements = 0;
                     if (QtyBehavior == -1)
                     {
                         if (cboPType.SelectedIndex == 0)
-                            jv_type_Payements = 2;
+                            jv_type_Payements = (int)Support.JV_Types.Customer_Receipt;
                         else
-                            jv_type_Payements = 4;
+                            jv_type_Payements = (int)Support.JV_Types.Bank_Receipt;
 
                     }
                     else
                     {
                         if (cboPType.SelectedIndex == 0)
-                            jv_type_Payements = 3;
+                            jv_type_Payements = (int)Support.JV_Types.Expense_payment;
                         else
-                            jv_type_Payements = 5;
+                            jv_type_Payements = (int)Support.JV_Types.Bank_Payments;
                     }
                     // Next voucher number within this company, journal type and fiscal year. It
                     // starts at 1 when none exist.
-                    int x = 1;
+                    int jvNo = 1;
                     if (db.fa_jh.Any(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear))
-                        x = db.fa_jh.Where(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear).Max(c => c.jv_no) + 1;
+                        jvNo = db.fa_jh.Where(c => c.comp_code == Main.gs_comp_code && c.jv_type == jv_type_Payements && c.jv_fy == FiscalYear).Max(c => c.jv_no) + 1;
                     using (var trans = db.Database.BeginTransaction())
                     {
                         try
@@ -304,7 +304,7 @@ namespace nortatra.ims.Forms
                             var dataNew = new fa_jh
                             {
                                 comp_code = companyID,
-                                jv_no = x,
+                                jv_no = jvNo,
                                 jv_type = jv_type_Payements,
                                 jv_fy = FiscalYear,
                                 jv_date = dtpDate.Value.Date,
@@ -323,7 +323,7 @@ namespace nortatra.ims.Forms
                             fa_jd data = new fa_jd
                             {
                                 COMPID = companyID,
-                                jv_no = x,
+                                jv_no = jvNo,
                                 sl_no = 1,
                                 jv_type = jv_type_Payements,
                                 jv_fy = FiscalYear,
@@ -342,7 +342,7 @@ namespace nortatra.ims.Forms
                             data = new fa_jd
                                 {
                                     COMPID = companyID,
-                                    jv_no = x,
+                                    jv_no = jvNo,
                                     sl_no = 2,
                                     jv_type = jv_type_Payements,
                                     jv_fy = FiscalYear,
@@ -402,16 +402,14 @@ namespace nortatra.ims.Forms
                 cmbCash = Main.gs_cmbCash;
 
 
-                List<fa_coa> bankcash = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbCash).ToList();
-                cborefac.DataSource = bankcash;
+                cborefac.DataSource = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbCash).ToList();
                 cborefac.ValueMember = "acc_code";
                 cborefac.DisplayMember = "acc_name";
             }
             if (cboPType.SelectedIndex == 1)
             {
                 cmbCash = Main.gs_cmbBank;
-                List<fa_coa> bankcash = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
-                cborefac.DataSource = bankcash;
+                cborefac.DataSource = db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
                 cborefac.ValueMember = "acc_code";
                 cborefac.DisplayMember = "acc_name";
             }
@@ -484,9 +482,9 @@ namespace nortatra.ims.Forms
                                 // in this company. If it is missing, one is created under
                                 // gs_cmbSDebtors. Its code is passed on in place of the invoice's
                                 // ClientID.
-                                var showDetails = db.fa_coa.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code &&  c.ACC_NAME == "Cash - " + InvTypeName).Select(d => d);
+                                var cashAccount = db.fa_coa.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code &&  c.ACC_NAME == "Cash - " + InvTypeName).Select(d => d);
 
-                                if (!showDetails.Any())
+                                if (!cashAccount.Any())
                                 {
                                     if (QtyBehavior == 1)
                                         ClintAccout = nortatra.ims.Class.Support.AddOrEditCoa("Cash - " + InvTypeName, nortatra.Core.Class.Main.gs_cmbSDebtors, null, "system", 0, 0);
@@ -495,7 +493,7 @@ namespace nortatra.ims.Forms
                                 }
                                 else
                                 {
-                                    ClintAccout = showDetails.FirstOrDefault().ACC_CODE;
+                                    ClintAccout = cashAccount.FirstOrDefault().ACC_CODE;
                                 }
                             }
                             AccountPayments( i, ClintAccout, QtyBehavior);
@@ -560,24 +558,24 @@ namespace nortatra.ims.Forms
                 {
                     int ID = (int)R["InvNo"];
                     InvoiceMaster tm = (InvoiceMaster)R["d"];
-                    List<int> Accounts = new List<int>();
+                    List<int> jvTypes = new List<int>();
                     int Typ = 0;
                     if (QtyBehavior == -1)
                     {
                         Typ = 7;
-                        Accounts = new List<int> { 2, 4 };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt };
                     }
                     else
                     {
                         Typ = 8;
 
-                        Accounts = new List<int> { 3, 5 };
+                        jvTypes = new List<int> { (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                     }
                     var output =
                         from j in db.fa_jh
                         join c in db.fa_coa
                         on j.jv_ref equals c.ACC_CODE
-                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && c.COMPID == companyID && Accounts.Contains(j.jv_type)
+                        where j.jv_fy == FiscalYear && j.ref_no == ID && j.jv_refgroup == tm.InvTypeID && j.comp_code == companyID && c.COMPID == companyID && jvTypes.Contains(j.jv_type)
                         select new
                         {
                             jv_no = j.jv_no,
@@ -588,8 +586,7 @@ namespace nortatra.ims.Forms
                             Narration = j.narration
 
                         };
-                    Search s = new Search(output.ToList(), Typ);
-                    s.ShowDialog();
+                    new Search(output.ToList(), Typ).ShowDialog();
 
                 }
             }
