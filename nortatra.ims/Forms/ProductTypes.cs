@@ -167,8 +167,9 @@ namespace nortatra.ims.Forms
             {
                 using (nortatra.Data.IMSEntities db = new nortatra.Data.IMSEntities())
                 {
-                    new Search(db.ProductTypes.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code 
-                     ).ToList(), 3, null).ShowDialog();
+                    var list = db.ProductTypes.Where(c => c.COMPID == nortatra.Core.Class.Main.gs_comp_code 
+                     ).ToList();
+                    new Search(list, 3, null).ShowDialog();
                     // srow is filled by the Search dialog when a row is picked. Null means nothing
                     // was chosen, so the form is left unchanged.
                     if (nortatra.Core.Class.Main.srow  != null)

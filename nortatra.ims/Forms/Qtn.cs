@@ -75,8 +75,9 @@ namespace nortatra.ims.Forms
             e.Cancel = true;
             using (var db = new IMSEntities())
             {
-                new Search(db.ProductMasters.Where(d => d.COMPID == Main.gs_comp_code).OrderBy(d => d.ProductName)
-                    .Select(d => new { d.ID, ItemName = d.ProductName, HSN = d.HSNCODE, d.Rate, d.UnitMaster.UnitName, Tax = d.TaxMaster.TaxName }).ToList(), 6).ShowDialog();
+                var data = db.ProductMasters.Where(d => d.COMPID == Main.gs_comp_code).OrderBy(d => d.ProductName)
+                    .Select(d => new { d.ID, ItemName = d.ProductName, HSN = d.HSNCODE, d.Rate, d.UnitMaster.UnitName, Tax = d.TaxMaster.TaxName }).ToList();
+                new Search(data, 6).ShowDialog();
             }
             if (Main.srow == null) return;
             grd[e.Row, "code"] = Main.srow.DataSource.ID;
