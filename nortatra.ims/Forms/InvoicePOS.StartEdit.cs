@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Data.SqlClient;
 using System.Linq;
@@ -12,9 +10,6 @@ using C1.Win.C1Ribbon;
 using Microsoft.Reporting.WinForms;
 using Main = nortatra.Core.Class.Main;
 using Support = nortatra.Core.Class.Support;
-
-
-#endregion
 
 namespace nortatra.ims.Forms
 {
