@@ -67,7 +67,7 @@ namespace nortatra.ims.Forms
                             // row is filled.
                             grd.Col = grd.Cols["Item"].Index;
                             sarchText = grd[e.Row, "code"]?.ToString() ?? "";
-                            c1c1FlexGrid1Grid2_StartEdit(grd, new C1.Win.C1FlexGrid.RowColEventArgs(grd.Row, grd.Col));
+                            grd_StartEdit(grd, new C1.Win.C1FlexGrid.RowColEventArgs(grd.Row, grd.Col));
                             return;
                         }
                     }
@@ -361,12 +361,12 @@ namespace nortatra.ims.Forms
 
         }
 
-        private void c1c1FlexGrid1Grid2_Click(object sender, EventArgs e)
+        private void grd_Click_1(object sender, EventArgs e)
         {
 
         }
 
-        private void c1c1FlexGrid1Grid2_StyleChanged(object sender, EventArgs e)
+        private void grd_StyleChanged(object sender, EventArgs e)
         {
 
         }

@@ -383,7 +383,7 @@ namespace nortatra.ims.Forms
             ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).StyleInfo = resources.GetString("grd.StyleInfo");
             ((Control)grd).TabIndex = 7;
             ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).RowColChange += new System.EventHandler(grd_RowColChange);
-            ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).StartEdit += new C1.Win.C1FlexGrid.RowColEventHandler(c1c1FlexGrid1Grid2_StartEdit);
+            ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).StartEdit += new C1.Win.C1FlexGrid.RowColEventHandler(grd_StartEdit);
             ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(c1FlexGrid1_AfterEdit);
             ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).OwnerDrawCell += new C1.Win.C1FlexGrid.OwnerDrawCellEventHandler(grd_OwnerDrawCell);
             ((C1.Win.C1FlexGrid.C1FlexGridBase)grd).BeforeAddRow += new C1.Win.C1FlexGrid.RowColEventHandler(c1FlexGrid1_BeforeAddRow);

@@ -246,7 +246,7 @@ namespace nortatra.ims.Forms
         {
             // The last grid row is taken as the blank row where a new item is entered.
             int newrow = ( grd.Rows.Count - 1);
-            this.c1c1FlexGrid1Grid2_StartEdit(sender, new RowColEventArgs(newrow, grd.Cols["item"].Index));
+            this.grd_StartEdit(sender, new RowColEventArgs(newrow, grd.Cols["item"].Index));
         }
 
         private void label12_MouseDown(object sender, MouseEventArgs e)

@@ -20,7 +20,7 @@ namespace nortatra.ims.Forms
         /// product search instead, fills the row from the chosen product and sets the quantity to
         /// one. Any exception that escapes is swallowed, so the grid stays usable.
         /// </summary>
-        private void c1c1FlexGrid1Grid2_StartEdit(object sender, RowColEventArgs e)
+        private void grd_StartEdit(object sender, RowColEventArgs e)
         {
             try
             {
