@@ -1049,7 +1049,7 @@ namespace nortatra.ims.Forms
             VisualStyleHolder = C1.Win.C1Ribbon.VisualStyle.Office2007Silver;
             Activated += new System.EventHandler(Invoice_Activated);
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(Invoice_FormClosing);
-            Load += new System.EventHandler(Tax_Load);
+            Load += new System.EventHandler(Invoice_Load);
             Resize += new System.EventHandler(Invoice_Resize);
             ((System.ComponentModel.ISupportInitialize)grd).EndInit();
             Pnl2.ResumeLayout(false);

@@ -37,7 +37,7 @@ namespace nortatra.ims.Forms
             InvTyp = invTyp;
         }
 
-        private void Tax_Load(object sender, EventArgs e)
+        private void Invoice_Load(object sender, EventArgs e)
         {
             companyID = Main.gs_comp_code;
             FiscalYear = Main.gs_Fiscal_Year;
