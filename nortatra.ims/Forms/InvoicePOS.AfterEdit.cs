@@ -13,7 +13,7 @@ namespace nortatra.ims.Forms
         {
             try
             {
-                double taxper = Convert.ToDouble(txtcessper.Text);
+                double cessPer = Convert.ToDouble(txtcessper.Text);
                 sarchText = "";
                 if (grd.Cols[e.Col].Name == "code")
                 {
@@ -184,7 +184,7 @@ namespace nortatra.ims.Forms
                
                 if (grd.Cols[e.Col].Name == "totAmt")
                 {
-                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + (Convert.ToDouble(grd.GetUserData(e.Row, "tax")) > 0 ? taxper : 0);
+                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + (Convert.ToDouble(grd.GetUserData(e.Row, "tax")) > 0 ? cessPer : 0);
                     double taxValue = Convert.ToDouble(grd.GetUserData(e.Row, "tax"));
                     double totamt = Convert.ToDouble(grd[e.Row, "totAmt"]);
                     // Takes the tax out of an entered gross total. Example: total 118, tax 12,
@@ -226,7 +226,7 @@ namespace nortatra.ims.Forms
                     }
                     // Cess is worked out only on gross amounts from taxed lines. This matches the
                     // per-line rule used when qty, rate or tax is edited.
-                    tox = gamt * taxper / 100;
+                    tox = gamt * cessPer / 100;
                     txtTotgross.Text = String.Format("{0:#.00}", tot1);
                     txtTotTax.Text = String.Format("{0:#.00}", tot2);
                     txtTotnetamt.Text = String.Format("{0:#.00}", tot3);
@@ -286,7 +286,7 @@ namespace nortatra.ims.Forms
                     grd[e.Row, "taxamt"] = totax;
                     // Cess is added only to lines that carry tax. Example: gross 100, tax 5%, cess
                     // 1% gives 100 + 5 + 1 = 106. A tax-free line stays at 100.
-                    grd[e.Row, "totAmt"] = totalAmt + totax + (totax > 0 ? (totalAmt * taxper / 100) : 0);
+                    grd[e.Row, "totAmt"] = totalAmt + totax + (totax > 0 ? (totalAmt * cessPer / 100) : 0);
 
 
                     if (e.Row == grd.Rows.Count - 1)
@@ -308,7 +308,7 @@ namespace nortatra.ims.Forms
                     txtTotgross.Text = String.Format("{0:#.00}", tot1);
                     txtTotTax.Text = String.Format("{0:#.00}", tot2);
                     txtTotnetamt.Text = String.Format("{0:#.00}", tot3);
-                    txtcessamt.Text = String.Format("{0:#.00}", gamt * (taxper / 100));
+                    txtcessamt.Text = String.Format("{0:#.00}", gamt * (cessPer / 100));
                     var roundoff = Math.Round(tot3) - tot3;
                     txtRoundoff.Text = Math.Round(roundoff, 2).ToString();
                     lblNetAmt.Text = String.Format("{0:c}", Math.Round(tot3));
