@@ -366,7 +366,7 @@ namespace nortatra.ims.Forms
                                     // Tax is summed per tax ledger account, so items sharing an
                                     // account post a single line. Totals of zero or less are not
                                     // posted.
-                                    var test = (from d in td2
+                                    var taxTotals = (from d in td2
                                                 group d by new { d.TaxAccID } into d1
                                                 select new
                                                 {
@@ -374,7 +374,7 @@ namespace nortatra.ims.Forms
                                                     TaxAmt = d1.Sum(x => x.TaxAmout)
                                                 });
 
-                                    foreach (var b in test)
+                                    foreach (var b in taxTotals)
                                     {
                                         if (b.TaxAmt > 0)
                                         {
@@ -508,7 +508,7 @@ namespace nortatra.ims.Forms
                                         sl2++;
                                     }
 
-                                    var test2 = (from d in td2
+                                    var taxTotals2 = (from d in td2
                                                  group d by new { d.TaxAccID } into d1
                                                  select new
                                                  {
@@ -516,7 +516,7 @@ namespace nortatra.ims.Forms
                                                      TaxAmt = d1.Sum(x => x.TaxAmout)
                                                  });
 
-                                    foreach (var b1 in test2)
+                                    foreach (var b1 in taxTotals2)
                                     {
                                         if (b1.TaxAmt > 0)
                                         {
