@@ -463,34 +463,34 @@ namespace nortatra.ims.Forms
         {
             try
             {
-                double card = 0d;
+                double gross = 0d;
                 double tax = 0d;
-                double key1 = 0d;
-                double key;
+                double net = 0d;
+                double roundoff;
 
                 // Grid rows 1 to Count - Fixed are summed. With a single fixed header row this
                 // covers exactly the data rows.
                 for (int row = 1; row <= (grd.Rows.Count - grd.Rows.Fixed); row++)
                 {
-                    card +=  Convert.ToDouble(grd[row, "gamt"]);
+                    gross +=  Convert.ToDouble(grd[row, "gamt"]);
                     tax +=  Convert.ToDouble(grd[row, "taxamt"]);
-                    key1 +=  Convert.ToDouble(grd[row, "totAmt"]);
+                    net +=  Convert.ToDouble(grd[row, "totAmt"]);
                 }
 
-                txtTotgross.Text = string.Format("{0:#.00}", card);
+                txtTotgross.Text = string.Format("{0:#.00}", gross);
                 txtTotTax.Text = string.Format("{0:#.00}",tax);
-                txtTotnetamt.Text = string.Format("{0:#.00}",key1);
+                txtTotnetamt.Text = string.Format("{0:#.00}",net);
 
                 // Round-off is rounded net minus raw net, so it can be negative. For example,
                 // 102.6 gives 103 - 102.6 = 0.4, and 102.5 gives 102 - 102.5 = -0.5 under banker's
                 // rounding.
-                key = Math.Round(key1) - key1;
-                txtRoundoff.Text = System.Math.Round(key, 2).ToString();  
-                lblNetAmt.Text = string.Format("{0:c}",Math.Round(key1));
+                roundoff = Math.Round(net) - net;
+                txtRoundoff.Text = System.Math.Round(roundoff, 2).ToString();  
+                lblNetAmt.Text = string.Format("{0:c}",Math.Round(net));
                 // Pay mode 0 pre-fills cash received with the unrounded net, while lblNetAmt shows
                 // the rounded net.
                 if (cmbPaymode.SelectedIndex  == 0)
-                    txtcashrsvd.Text = string.Format("{0:#.00}", key1);
+                    txtcashrsvd.Text = string.Format("{0:#.00}", net);
             }
             catch (Exception)
             {
