@@ -29,7 +29,7 @@ namespace nortatra.ims.Forms
 		{
 			using (IMSEntities database = new IMSEntities())
             {
-                IList<DataTable> markdownDataTables = new List<DataTable>();
+                IList<DataTable> reportTables = new List<DataTable>();
 
                 // Optional contact fields become "" when empty, otherwise they carry their label,
                 // so blank fields print nothing. Example: Phone "123" prints " Phone : 123". Every
@@ -43,7 +43,7 @@ namespace nortatra.ims.Forms
 
 				var ReportHeading = Support.ConvetToTable(objReport.ToList());
 				ReportHeading.TableName = "company";
-				markdownDataTables.Add(ReportHeading);
+				reportTables.Add(ReportHeading);
 
                 // The INNER JOIN drops a KOT whose UserID matches no user, and the LEFT JOIN keeps
                 // a KOT with no table, leaving TableName null.
@@ -55,7 +55,7 @@ namespace nortatra.ims.Forms
                 var data1 = database.Database.SqlQuery<kotReportM>(strSqlcmd, new SqlParameter("@kotID", (object)kotID ?? DBNull.Value)).ToList();
                 var objData = Support.ConvetToTable(data1);
                 objData.TableName = "KOTMaster";
-                markdownDataTables.Add(objData);
+                reportTables.Add(objData);
 
 
                 // The cast to int drops any fractional part of Qty; for example, 1.5 prints as 1.
@@ -66,9 +66,9 @@ namespace nortatra.ims.Forms
                 var data2 = database.Database.SqlQuery<kotReportD>(strSqlcmd, new SqlParameter("@kotID", (object)kotID ?? DBNull.Value)).ToList();
                 var objDetails = Support.ConvetToTable(data2);
                 objDetails.TableName = "KOTDet";
-                markdownDataTables.Add(objDetails);
+                reportTables.Add(objDetails);
 
-                return markdownDataTables;
+                return reportTables;
 
             }
 
