@@ -73,7 +73,7 @@ namespace nortatra.ims.Forms
                 string printdate = DateTime.Now.ToString("dd/MM/yyyy hh:mm tt");
                 stringSize = g.MeasureString(printdate, font);
                 // The date is right-aligned, ending 30 px before the page edge.
-                g.DrawString(printdate, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), 40);
+                g.DrawString(printdate, font, Brushes.Black, PageWidth - stringSize.Width - 30, 40);
 
                 //Table Header Start
                 g.DrawString("# | Item                                  | Qty | Rate |Total", fontbold, Brushes.Black, 0, 75);
@@ -168,7 +168,7 @@ namespace nortatra.ims.Forms
                 if (!string.IsNullOrEmpty(TC))
                 {
                     stringSize = g.MeasureString(TC, font);
-                    g.DrawString(TC, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), oldpos + 65);
+                    g.DrawString(TC, font, Brushes.Black, PageWidth - stringSize.Width - 30, oldpos + 65);
                 }
                 g.DrawString("-", font, Brushes.Black, 0, oldpos + 85);
 
@@ -213,7 +213,7 @@ namespace nortatra.ims.Forms
                 g.DrawString("No# " + invTag + string.Format("{0:00#}", billno), font, Brushes.Black, 0, 40);
                 string printdate = DateTime.Now.ToString("dd/MM/yyyy hh:mm tt");
                 stringSize = g.MeasureString(printdate, font);
-                g.DrawString(printdate, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), 40);
+                g.DrawString(printdate, font, Brushes.Black, PageWidth - stringSize.Width - 30, 40);
 
                 g.DrawLine(Pens.Black, 0, 65, 320, 65);
                 //Table Header Start
@@ -297,7 +297,7 @@ namespace nortatra.ims.Forms
                 if (!string.IsNullOrEmpty(TC))
                 {
                     stringSize = g.MeasureString(TC, font);
-                    g.DrawString(TC, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), oldpos + 55);
+                    g.DrawString(TC, font, Brushes.Black, PageWidth - stringSize.Width - 30, oldpos + 55);
                 }
 
                 font.Dispose();

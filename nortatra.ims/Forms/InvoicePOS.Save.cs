@@ -435,7 +435,7 @@ namespace nortatra.ims.Forms
                                     // transaction.
                                     if (cmbPaymode.SelectedIndex > 0 && cmbPaymode.SelectedIndex < 3)
                                     {
-                                        AccountPayments(db, p, accID, (int)QtyBehavior);
+                                        AccountPayments(db, p, accID, QtyBehavior);
                                     }
 
                                     break;
@@ -538,7 +538,7 @@ namespace nortatra.ims.Forms
 
                                     if (cmbPaymode.SelectedIndex > 0 && cmbPaymode.SelectedIndex < 3)
                                     {
-                                        AccountPayments(db, p, accID, (int)QtyBehavior);
+                                        AccountPayments(db, p, accID, QtyBehavior);
                                     }
 
                                     break;
