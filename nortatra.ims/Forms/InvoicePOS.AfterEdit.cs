@@ -168,7 +168,7 @@ namespace nortatra.ims.Forms
 
                             if (e.Row == grd.Rows.Count - 1)
                             {
-                                Row newRow = grd.Rows.Add();
+                                grd.Rows.Add();
                                 grd.Col = grd.Cols["code"].Index;
                             }
 

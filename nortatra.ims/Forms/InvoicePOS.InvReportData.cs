@@ -105,11 +105,10 @@ namespace nortatra.ims.Forms
 
 
 
-                double InvFormat = Convert.ToDouble(_NetAmt);
                 // The words are built from the net amount passed in, rounded to the nearest whole
                 // number, not from the stored NetAmount; 1234.50 becomes 1234 under Math.Round's
                 // default banker's rounding.
-                string s_Money_InWords = Support.NumberToText(Convert.ToInt32(Math.Round(InvFormat)), true, false);
+                string s_Money_InWords = Support.NumberToText(Convert.ToInt32(Math.Round(_NetAmt)), true, false);
 
                 var tblInvMst = IMSEntities.InvoiceMasters.Where(d => d.ID == InvNO && d.InvTypeID == InvTypeID && d.FISCAL == Main.gs_Fiscal_Year && d.COMPID == Main.gs_comp_code)
                                .AsEnumerable()

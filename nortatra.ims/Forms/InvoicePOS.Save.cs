@@ -263,8 +263,7 @@ namespace nortatra.ims.Forms
                                 // null and throws, and a TaxMaster without Acc_CODE also throws at
                                 // .Value.
                                 var tm = db.TaxMasters.Where(d => d.TaxName == TaxName);
-                                int taxID = tm.FirstOrDefault().ID;
-                                p1.TaxID = taxID;
+                                p1.TaxID = tm.FirstOrDefault().ID;
 
                                 // When sales prices include GST, the stored selling rate is
                                 // grossed up by the tax percent and rounded to 2 places. For

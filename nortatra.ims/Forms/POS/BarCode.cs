@@ -144,8 +144,7 @@ namespace nortatra.ims.Forms.POS
                        
                         // The asterisks frame the value for the barcode, and Code keeps the bare
                         // value.
-                        BarCodeInfo brn = new BarCodeInfo { RowGroup = g, ColumnGroup = c, ProductName = r["ProductName"]?.ToString() ?? "", BarCode = "*"+r["BarCode"]?.ToString()+"*",sRate=Convert.ToDouble(r["sRate"]),Code=r["BarCode"]?.ToString() ?? ""};
-                        lst.Add(brn);
+                        lst.Add(new BarCodeInfo { RowGroup = g, ColumnGroup = c, ProductName = r["ProductName"]?.ToString() ?? "", BarCode = "*"+r["BarCode"]?.ToString()+"*",sRate=Convert.ToDouble(r["sRate"]),Code=r["BarCode"]?.ToString() ?? ""});
                         c++;
                         if (c > 5)
                         {
