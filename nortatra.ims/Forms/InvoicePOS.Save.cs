@@ -1,4 +1,5 @@
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
 using nortatra.Data;
 using C1.Win.C1FlexGrid;
 using System;
@@ -155,7 +156,7 @@ namespace nortatra.ims.Forms
                             switch (QtyBehavior)
                             {
                                 case -1:
-                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 2 || d.jv_type == 4));
+                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == (int)Support.JV_Types.Customer_Receipt || d.jv_type == (int)Support.JV_Types.Bank_Receipt));
                                     if (g1.Any())
                                     {
                                         // SaveChanges runs inside the loop while the query is
@@ -171,7 +172,7 @@ namespace nortatra.ims.Forms
 
                                 default:
 
-                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 3 || d.jv_type == 5));
+                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == (int)Support.JV_Types.Expense_payment || d.jv_type == (int)Support.JV_Types.Bank_Payments));
                                     if (g2.Any())
                                     {
                                         foreach (var td in g2)

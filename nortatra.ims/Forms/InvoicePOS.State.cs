@@ -134,7 +134,7 @@ namespace nortatra.ims.Forms
             try
             {
                 int id = Convert.ToInt32(txtBillno.Tag);
-                int[] types = QtyBehavior == -1 ? new[] { JVTYPE, 2, 4 } : new[] { JVTYPE, 3, 5 };
+                int[] types = QtyBehavior == -1 ? new[] { JVTYPE, (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt } : new[] { JVTYPE, (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                 using (var db = new IMSEntities())
                 {
                     db.InvoiceMasters.RemoveRange(db.InvoiceMasters.Where(d => d.COMPID == companyID && d.ID == id && d.InvTypeID == InvTyp && d.FISCAL == FiscalYear));
