@@ -236,7 +236,7 @@ namespace nortatra.ims.Forms
                     var roundoff = Math.Round(tot3) - tot3;
                     txtRoundoff.Text = Math.Round(roundoff, 2).ToString();
                     lblNetAmt.Text = String.Format("{0:c}", Math.Round(tot3));
-                    if (cmbPaymode.SelectedIndex == 0)
+                    if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                         txtcashrsvd.Text = String.Format("{0:#.00}", tot3);
                 }
                 if (e.Col == grd.Cols["qty"].Index || e.Col == grd.Cols["rate"].Index || e.Col == grd.Cols["tax"].Index)
@@ -312,7 +312,7 @@ namespace nortatra.ims.Forms
                     var roundoff = Math.Round(tot3) - tot3;
                     txtRoundoff.Text = Math.Round(roundoff, 2).ToString();
                     lblNetAmt.Text = String.Format("{0:c}", Math.Round(tot3));
-                    if (cmbPaymode.SelectedIndex == 0)
+                    if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                         txtcashrsvd.Text = String.Format("{0:#.00}", tot3);
                 }
                 resizegrid();

@@ -26,7 +26,7 @@ namespace nortatra.ims.Forms
                 // handler sees the previous received value.
                 txtcashrsvd_TextChanged(sender, new EventArgs());
                 // Index 0 is cash; only then is the cash received filled with the net due.
-                if (cmbPaymode.SelectedIndex == 0)
+                if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                     txtcashrsvd.Text = String.Format("{0:#.00}", amt - disc);
             }
             catch (Exception ex)
@@ -90,7 +90,7 @@ namespace nortatra.ims.Forms
                 double roundoff = Core.Class.Support.ToDouble(txtRoundoff.Text);
                 // The displayed net adds the round-off to the discounted amount.
                 lblNetAmt.Text = String.Format("{0:c}", (amt1 - disc) + roundoff);
-                if (cmbPaymode.SelectedIndex == 0)
+                if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                     txtcashrsvd.Text = String.Format("{0:#.00}", amt1 - disc);
 
             }
@@ -274,25 +274,25 @@ namespace nortatra.ims.Forms
         private void cmbPaymode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The tiles mirror the pay mode: index 0 is cash and 1 is credit.
-            tileCash.Checked = (cmbPaymode.SelectedIndex == 0);
-            tileCredit.Checked = (cmbPaymode.SelectedIndex == 1);
+            tileCash.Checked = (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash);
+            tileCredit.Checked = (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Credit);
         }
 
         private void tileCash_Click(object sender, EventArgs e)
         {
-            cmbPaymode.SelectedIndex = 0;
+            cmbPaymode.SelectedIndex = (int)Core.Class.PayMode.Cash;
         }
 
         private void tileCredit_Click(object sender, EventArgs e)
         {
-            cmbPaymode.SelectedIndex = 1;
+            cmbPaymode.SelectedIndex = (int)Core.Class.PayMode.Credit;
         }
 
         private void tile_Paint(object sender, PaintEventArgs e)
         {
             // The checks are set again on paint so the tiles stay in step with the combo.
-            tileCash.Checked = (cmbPaymode.SelectedIndex == 0);
-            tileCredit.Checked = (cmbPaymode.SelectedIndex == 1);
+            tileCash.Checked = (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash);
+            tileCredit.Checked = (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Credit);
         }
 
         private void grd_RowColChange(object sender, EventArgs e)

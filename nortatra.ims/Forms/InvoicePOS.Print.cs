@@ -489,7 +489,7 @@ namespace nortatra.ims.Forms
                 lblNetAmt.Text = string.Format("{0:c}",Math.Round(net));
                 // Pay mode 0 pre-fills cash received with the unrounded net, while lblNetAmt shows
                 // the rounded net.
-                if (cmbPaymode.SelectedIndex  == 0)
+                if (cmbPaymode.SelectedIndex  == (int)PayMode.Cash)
                     txtcashrsvd.Text = string.Format("{0:#.00}", net);
             }
             catch (Exception)

@@ -24,7 +24,7 @@ namespace nortatra.ims.Forms
         {
             // Payment mode index 1 needs a named client, because a ledger account is looked up or
             // created from that name further down.
-            if (string.IsNullOrEmpty(txtCust.Text) && cmbPaymode.SelectedIndex == 1)
+            if (string.IsNullOrEmpty(txtCust.Text) && cmbPaymode.SelectedIndex == (int)PayMode.Credit)
             {
                 MessageBox.Show("Please input client details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -48,7 +48,7 @@ namespace nortatra.ims.Forms
                         // the UPI bank account. Indexes 1 and 2 may replace it below with the
                         // client's own ledger account.
                         int accID = Main.gs_cmbCash_InHand;
-                        if (cmbPaymode.SelectedIndex == 3)
+                        if (cmbPaymode.SelectedIndex == (int)PayMode.UPI)
                         {
                             accID = Main.gs_cmbBankk_UPI;
                         }
@@ -123,7 +123,7 @@ namespace nortatra.ims.Forms
                             {
                                 // With no client name, the mode drops back to index 0 and the
                                 // account chosen in cborefac is used instead.
-                                cmbPaymode.SelectedIndex = 0;
+                                cmbPaymode.SelectedIndex = (int)PayMode.Cash;
 
                                 accID = (int)cborefac.SelectedValue;
                             }

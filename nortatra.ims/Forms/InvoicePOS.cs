@@ -52,19 +52,19 @@ namespace nortatra.ims.Forms
             _frmPayMode.Dispose();
             using (IMSEntities _db = new IMSEntities())
             {
-                if (paymode == 0)
+                if (paymode == (int)PayMode.Cash)
                 {
                     List<fa_coa> _cashCust = _db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbCash).ToList();
                     cborefac.DataSource = _cashCust;
                     cboPType.SelectedIndex = 0;
                 }
-                else if (paymode == 3)
+                else if (paymode == (int)PayMode.UPI)
                 {
                     List<fa_coa> _bankCust = _db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank).ToList();
                     cborefac.DataSource = _bankCust;
                     cboPType.SelectedIndex = 0;
                 }
-                else if (paymode == 1)
+                else if (paymode == (int)PayMode.Credit)
                 {
                     List<fa_coa> _fa_coa = _db.fa_coa.Where(m => m.Parent_code == Main.gs_cmbBank || m.Parent_code == Main.gs_cmbCash).ToList();
                     cborefac.DataSource = _fa_coa;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using nortatra.Core.Class;
 
 namespace nortatra.ims.Forms.POS
 {
@@ -30,13 +31,13 @@ namespace nortatra.ims.Forms.POS
 
         private void InvoicePOSPaymodePopUP_Shown(object sender, EventArgs e)
         {
-            if (paymode == 0)
+            if (paymode == (int)PayMode.Cash)
                 btnCashpay.Focus();
-            else if (paymode == 1)
+            else if (paymode == (int)PayMode.Credit)
                 btnCreditpay.Focus();
-            else if (paymode == 2)
+            else if (paymode == (int)PayMode.Card)
                 btnCardPay.Focus();
-            else if (paymode == 3)
+            else if (paymode == (int)PayMode.UPI)
                 btnupipay.Focus();
         }
 

@@ -21,7 +21,7 @@ namespace nortatra.ims.Forms.POS
             cboAccount.DataSource = parent.cborefac.DataSource;
             cboAccount.SelectedIndex = Math.Min(accountIndex, cboAccount.Items.Count - 1);
             // On credit the amount received is typed in; card and UPI are paid in full.
-            txtAmount.Text = parent.cmbPaymode.SelectedIndex == 1 ? "0" : nortatra.Core.Class.Support.ToDouble(parent.lblNetAmt.Text).ToString("0.00");
+            txtAmount.Text = parent.cmbPaymode.SelectedIndex == (int)PayMode.Credit ? "0" : nortatra.Core.Class.Support.ToDouble(parent.lblNetAmt.Text).ToString("0.00");
             txtRemarks.Text = remarks;
         }
 
