@@ -1,5 +1,6 @@
 using nortatra.Core.Class;
 using Support = nortatra.Core.Class.Support;
+using nortatra.Core.Enum;
 using nortatra.Data;
 using System;
 using System.Data;
@@ -81,7 +82,7 @@ namespace nortatra.ims.Forms
                 jv_ref_acc = (int)cborefac.SelectedValue,
                 narration = "by " + InvTypeName + " " + tm.ID.ToString(),
             };
-            if (QtyBehavior == 1)
+            if (QtyBehavior == (int)QtyBehaviorType.Purchase)
             {
                 f.cr = 0;
                 f.dr = txtcashrsvd.Text.ToDecimal();
@@ -103,7 +104,7 @@ namespace nortatra.ims.Forms
                 acc_code = (int)cborefac.SelectedValue,
                 narration = "by " + InvTypeName + " " + tm.ID.ToString(),
             };
-            if (QtyBehavior == 1)
+            if (QtyBehavior == (int)QtyBehaviorType.Purchase)
             {
                 f.dr = 0;
                 f.cr = txtcashrsvd.Text.ToDecimal();

@@ -125,7 +125,7 @@ namespace nortatra.ims.Forms
                                     }
                                 }
                             }
-                            else if (QtyBehavior == 1)
+                            else if (QtyBehavior == (int)Core.Enum.QtyBehaviorType.Purchase)
                             {
                                 var rateQry = NortatraEntities.InvoiceDetails.Where(d => d.ItemID == m.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.UNQID).Select(d => d.Rate);
                                 if (rateQry.Any())
@@ -151,7 +151,7 @@ namespace nortatra.ims.Forms
                                 grd[e.Row, "rate"] = Convert.ToString(rate);
                             // For incoming invoices the suggested selling rate is the master rate
                             // plus 10%. Otherwise it is 0.
-                            grd[e.Row, "srate"] = Convert.ToString(QtyBehavior == 1 ? m.Rate * 1.1 : 0);
+                            grd[e.Row, "srate"] = Convert.ToString(QtyBehavior == (int)Core.Enum.QtyBehaviorType.Purchase ? m.Rate * 1.1 : 0);
                             grd[e.Row, "unit"] = Convert.ToString(unit);
 
                             grd.SetUserData(e.Row, "unit", Convert.ToString(m.ID));

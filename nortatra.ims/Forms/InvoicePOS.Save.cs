@@ -1,5 +1,6 @@
 using nortatra.Core.Class;
 using Support = nortatra.Core.Class.Support;
+using nortatra.Core.Enum;
 using nortatra.Data;
 using C1.Win.C1FlexGrid;
 using System;
@@ -97,7 +98,7 @@ namespace nortatra.ims.Forms
                                             ac = Class.Support.AddOrEditCoa(p1.PARTY_NAME, Main.gs_cmbSDebtors, null, "user", 0, 0);
                                             break;
 
-                                        case 1:
+                                        case (int)QtyBehaviorType.Purchase:
                                             ac = Class.Support.AddOrEditCoa(p1.PARTY_NAME, Main.gs_cmbSDebtors, null, "user", 0, 0);
                                             break;
                                     }
@@ -442,7 +443,7 @@ namespace nortatra.ims.Forms
 
                                 // This side posts no round-off line, and its counter credit is
                                 // NetAmount alone.
-                                case 1:
+                                case (int)QtyBehaviorType.Purchase:
 
                                     var jh2 = new fa_jh();
                                     jh2.comp_code = companyID;

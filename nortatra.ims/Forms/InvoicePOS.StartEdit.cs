@@ -10,6 +10,7 @@ using C1.Win.C1Ribbon;
 using Microsoft.Reporting.WinForms;
 using Main = nortatra.Core.Class.Main;
 using Support = nortatra.Core.Class.Support;
+using nortatra.Core.Enum;
 
 namespace nortatra.ims.Forms
 {
@@ -99,7 +100,7 @@ namespace nortatra.ims.Forms
                                     }
                                 }
                             }
-                            else if (QtyBehavior == 1)
+                            else if (QtyBehavior == (int)QtyBehaviorType.Purchase)
                             {
                                 // The newest purchase line (highest UNQID) gives the last
                                 // purchase rate.

@@ -8,6 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using nortatra.Data;
 using nortatra.Core.Class;
+using nortatra.Core.Enum;
 using nortatra.Core.Forms;
 using C1.Win.C1FlexGrid;
 namespace nortatra.ims.Forms.POS
@@ -39,7 +40,7 @@ namespace nortatra.ims.Forms.POS
                 cboTrnType.ValueMember = "ID"; 
                 // Only types with QtyBehavior 1 for the current company are listed. Binding the
                 // list raises SelectedIndexChanged, which loads the invoices.
-                cboTrnType.DataSource=db.InvTypes.Where(c=>c.COMPID == Main.gs_comp_code && c.QtyBehavior==1).OrderBy(c=>c.InvTypeName).Select(c=>new{c.ID,c.InvTypeName}).ToList(); 
+                cboTrnType.DataSource=db.InvTypes.Where(c=>c.COMPID == Main.gs_comp_code && c.QtyBehavior==(int)QtyBehaviorType.Purchase).OrderBy(c=>c.InvTypeName).Select(c=>new{c.ID,c.InvTypeName}).ToList(); 
                 // This throws when no type matches.
                 cboTrnType.SelectedIndex = 0;
             }  
