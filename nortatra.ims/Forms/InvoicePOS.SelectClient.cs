@@ -44,22 +44,22 @@ namespace nortatra.ims.Forms
                     frm.ShowDialog();
                     frm.Dispose();
                     // Read as dynamic because the rows are an anonymous type built in this method.
-                    dynamic Event = Core.Class.Main.srow;
-                    if (Event != null)
+                    dynamic row = Core.Class.Main.srow;
+                    if (row != null)
                     {
                         // The tax number is appended to the address text only when present; empty
                         // yields no label.
-                        string gstno = string.IsNullOrEmpty(Event.DataSource.GSTNO) == false ? "GST NO: " + Event.DataSource.GSTNO + "" : "";
-                        txtCust.Text = Convert.ToString(Event.DataSource.Name);
-                        txtCust.Tag = Convert.ToString(Event.DataSource.ID);
-                        txtAddress.Text = Event.DataSource.ADDR + " " + gstno;
-                        txtclientlocation.Text = Event.DataSource.Location;
-                        txtAddress.Tag = Event.DataSource.Email;
+                        string gstno = string.IsNullOrEmpty(row.DataSource.GSTNO) == false ? "GST NO: " + row.DataSource.GSTNO + "" : "";
+                        txtCust.Text = Convert.ToString(row.DataSource.Name);
+                        txtCust.Tag = Convert.ToString(row.DataSource.ID);
+                        txtAddress.Text = row.DataSource.ADDR + " " + gstno;
+                        txtclientlocation.Text = row.DataSource.Location;
+                        txtAddress.Tag = row.DataSource.Email;
                         // When QtyBehavior is -1 the customer's tax number decides the cess;
                         // otherwise the shop's registration from the first Companies row does.
                         if (QtyBehavior == -1)
                         {
-                            if (!string.IsNullOrEmpty(Event.DataSource.GSTNO))
+                            if (!string.IsNullOrEmpty(row.DataSource.GSTNO))
                                 txtcessper.Text = "0";
                             else
                                 txtcessper.Text = ((int)Core.Class.Main.Props.Cess).ToString() ?? "";
