@@ -157,9 +157,9 @@ namespace nortatra.ims.Forms
                             grd.SetUserData(e.Row, "unit", Convert.ToString(m.ID));
                             grd.SetUserData(e.Row, "tax", Convert.ToString(m.TaxMaster.TaxValue));
                             grd.Col = grd.Cols["qty"].Index;
-                            // CurrRow holds a column index and not a row. The qty/rate handler
+                            // CurrCol holds a column index. The qty/rate handler
                             // later sets it back as grd.Col.
-                            CurrRow = grd.Cols["code"].Index;
+                            CurrCol = grd.Cols["code"].Index;
                             // Re-enters this handler as if the qty cell had been edited, so the
                             // stock check, line totals and invoice totals run for the newly filled
                             // row. This runs before the new row is added and before the
@@ -291,7 +291,7 @@ namespace nortatra.ims.Forms
 
                     if (e.Row == grd.Rows.Count - 1)
                         grd.Rows.Add();
-                    grd.Col = CurrRow;
+                    grd.Col = CurrCol;
                     double tot1 = 0;
                     double tot2 = 0;
                     double tot3 = 0;

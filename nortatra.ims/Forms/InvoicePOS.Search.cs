@@ -150,7 +150,7 @@ namespace nortatra.ims.Forms
                                 grd[index, "totamt"] = Convert.ToString(item.NetAmount);
                                 grd[index, "srate"] = Convert.ToString(item.sRate);
                                 grd.SetUserData(index, "Item", item.Description == null ? "" : item.Description);
-                                CurrRow = grd.Cols["code"].Index;
+                                CurrCol = grd.Cols["code"].Index;
                             }
                             // Adds one empty row after the items so another line can be typed in.
                             grd.Rows.Add();

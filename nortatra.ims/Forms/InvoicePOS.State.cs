@@ -22,7 +22,7 @@ namespace nortatra.ims.Forms
     {
         // The popups set CancelSave to stop a save; canCloseNow tells the party popup a client is set.
         public bool CancelSave, canCloseNow;
-        int InvTyp, QtyBehavior, JVTYPE, refAccount, companyID, StockCheck, CurrRow, invPurchase;
+        int InvTyp, QtyBehavior, JVTYPE, refAccount, companyID, StockCheck, CurrCol, invPurchase;
         string InvTypeName, invTag, InvRDL, InvCaption, InvStyle, InvColorScheme, FiscalYear, TC = "", sarchText = "";
         // POS mode (invoice types of the compact, thermal style): narrow grid and the recent items.
         bool POSMODE, salesRateIncludesGST;
@@ -107,8 +107,8 @@ namespace nortatra.ims.Forms
             txtcashrsvd.Text = "0";
             TC = purInvNo = purPONo = purOtherNotes = "";
             purDelDate = DateTime.Now;
-            CurrRow = grd.Cols["code"].Index;
-            grd.Select(1, CurrRow);
+            CurrCol = grd.Cols["code"].Index;
+            grd.Select(1, CurrCol);
             loadRecent();
             resizegrid();
         }
