@@ -211,7 +211,7 @@ namespace nortatra.ims.Forms
                     double tot1 = 0;
                     double tot2 = 0;
                     double tot3 = 0;
-                    double tox = 0;
+                    double cessAmt = 0;
                     double gamt = 0;
                     // The loop starts at row 1 and runs to Count - Fixed. This covers every data
                     // row only while there is exactly one fixed row.
@@ -226,11 +226,11 @@ namespace nortatra.ims.Forms
                     }
                     // Cess is worked out only on gross amounts from taxed lines. This matches the
                     // per-line rule used when qty, rate or tax is edited.
-                    tox = gamt * cessPer / 100;
+                    cessAmt = gamt * cessPer / 100;
                     txtTotgross.Text = String.Format("{0:#.00}", tot1);
                     txtTotTax.Text = String.Format("{0:#.00}", tot2);
                     txtTotnetamt.Text = String.Format("{0:#.00}", tot3);
-                    txtcessamt.Text = String.Format("{0:#.00}", tox);
+                    txtcessamt.Text = String.Format("{0:#.00}", cessAmt);
                     // Round-off is the gap to the nearest whole unit. Example: 105.60 gives 106 -
                     // 105.60 = 0.40. Math.Round uses banker's rounding, so 104.50 becomes 104.
                     var roundoff = Math.Round(tot3) - tot3;
