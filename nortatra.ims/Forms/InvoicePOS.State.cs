@@ -22,7 +22,7 @@ namespace nortatra.ims.Forms
     {
         // The popups set CancelSave to stop a save; canCloseNow tells the party popup a client is set.
         public bool CancelSave, canCloseNow;
-        int InvTyp, QtyBehavior, JVTYPE, refAccount, companyID, StockCheck, CurrRow, invPurchase;
+        int InvTyp, QtyBehavior, JVTYPE, refAccount, companyID, StockCheck, CurrCol, invPurchase;
         string InvTypeName, invTag, InvRDL, InvCaption, InvStyle, InvColorScheme, FiscalYear, TC = "", sarchText = "";
         // POS mode (invoice types of the compact, thermal style): narrow grid and the recent items.
         bool POSMODE, salesRateIncludesGST;
@@ -37,7 +37,7 @@ namespace nortatra.ims.Forms
             InvTyp = invTyp;
         }
 
-        private void Tax_Load(object sender, EventArgs e)
+        private void Invoice_Load(object sender, EventArgs e)
         {
             companyID = Main.gs_comp_code;
             FiscalYear = Main.gs_Fiscal_Year;
@@ -107,8 +107,8 @@ namespace nortatra.ims.Forms
             txtcashrsvd.Text = "0";
             TC = purInvNo = purPONo = purOtherNotes = "";
             purDelDate = DateTime.Now;
-            CurrRow = grd.Cols["code"].Index;
-            grd.Select(1, CurrRow);
+            CurrCol = grd.Cols["code"].Index;
+            grd.Select(1, CurrCol);
             loadRecent();
             resizegrid();
         }
@@ -134,7 +134,7 @@ namespace nortatra.ims.Forms
             try
             {
                 int id = Convert.ToInt32(txtBillno.Tag);
-                int[] types = QtyBehavior == -1 ? new[] { JVTYPE, 2, 4 } : new[] { JVTYPE, 3, 5 };
+                int[] types = QtyBehavior == -1 ? new[] { JVTYPE, (int)Support.JV_Types.Customer_Receipt, (int)Support.JV_Types.Bank_Receipt } : new[] { JVTYPE, (int)Support.JV_Types.Expense_payment, (int)Support.JV_Types.Bank_Payments };
                 using (var db = new IMSEntities())
                 {
                     db.InvoiceMasters.RemoveRange(db.InvoiceMasters.Where(d => d.COMPID == companyID && d.ID == id && d.InvTypeID == InvTyp && d.FISCAL == FiscalYear));

@@ -13,7 +13,7 @@ namespace nortatra.ims.Forms
         {
             try
             {
-                double taxper = Convert.ToDouble(txtcessper.Text);
+                double cessPer = Convert.ToDouble(txtcessper.Text);
                 sarchText = "";
                 if (grd.Cols[e.Col].Name == "code")
                 {
@@ -67,7 +67,7 @@ namespace nortatra.ims.Forms
                             // row is filled.
                             grd.Col = grd.Cols["Item"].Index;
                             sarchText = grd[e.Row, "code"]?.ToString() ?? "";
-                            c1c1FlexGrid1Grid2_StartEdit(grd, new C1.Win.C1FlexGrid.RowColEventArgs(grd.Row, grd.Col));
+                            grd_StartEdit(grd, new C1.Win.C1FlexGrid.RowColEventArgs(grd.Row, grd.Col));
                             return;
                         }
                     }
@@ -125,7 +125,7 @@ namespace nortatra.ims.Forms
                                     }
                                 }
                             }
-                            else if (QtyBehavior == 1)
+                            else if (QtyBehavior == (int)Core.Enum.QtyBehaviorType.Purchase)
                             {
                                 var rateQry = NortatraEntities.InvoiceDetails.Where(d => d.ItemID == m.ID && d.InvTypeID == invPurchase).OrderByDescending(d => d.UNQID).Select(d => d.Rate);
                                 if (rateQry.Any())
@@ -151,15 +151,15 @@ namespace nortatra.ims.Forms
                                 grd[e.Row, "rate"] = Convert.ToString(rate);
                             // For incoming invoices the suggested selling rate is the master rate
                             // plus 10%. Otherwise it is 0.
-                            grd[e.Row, "srate"] = Convert.ToString(QtyBehavior == 1 ? m.Rate * 1.1 : 0);
+                            grd[e.Row, "srate"] = Convert.ToString(QtyBehavior == (int)Core.Enum.QtyBehaviorType.Purchase ? m.Rate * 1.1 : 0);
                             grd[e.Row, "unit"] = Convert.ToString(unit);
 
                             grd.SetUserData(e.Row, "unit", Convert.ToString(m.ID));
                             grd.SetUserData(e.Row, "tax", Convert.ToString(m.TaxMaster.TaxValue));
                             grd.Col = grd.Cols["qty"].Index;
-                            // CurrRow holds a column index and not a row. The qty/rate handler
+                            // CurrCol holds a column index. The qty/rate handler
                             // later sets it back as grd.Col.
-                            CurrRow = grd.Cols["code"].Index;
+                            CurrCol = grd.Cols["code"].Index;
                             // Re-enters this handler as if the qty cell had been edited, so the
                             // stock check, line totals and invoice totals run for the newly filled
                             // row. This runs before the new row is added and before the
@@ -168,7 +168,7 @@ namespace nortatra.ims.Forms
 
                             if (e.Row == grd.Rows.Count - 1)
                             {
-                                Row newRow = grd.Rows.Add();
+                                grd.Rows.Add();
                                 grd.Col = grd.Cols["code"].Index;
                             }
 
@@ -184,7 +184,7 @@ namespace nortatra.ims.Forms
                
                 if (grd.Cols[e.Col].Name == "totAmt")
                 {
-                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + (Convert.ToDouble(grd.GetUserData(e.Row, "tax")) > 0 ? taxper : 0);
+                    double taxPer = Convert.ToDouble(grd.GetUserData(e.Row, "tax")) + (Convert.ToDouble(grd.GetUserData(e.Row, "tax")) > 0 ? cessPer : 0);
                     double taxValue = Convert.ToDouble(grd.GetUserData(e.Row, "tax"));
                     double totamt = Convert.ToDouble(grd[e.Row, "totAmt"]);
                     // Takes the tax out of an entered gross total. Example: total 118, tax 12,
@@ -211,7 +211,7 @@ namespace nortatra.ims.Forms
                     double tot1 = 0;
                     double tot2 = 0;
                     double tot3 = 0;
-                    double tox = 0;
+                    double cessAmt = 0;
                     double gamt = 0;
                     // The loop starts at row 1 and runs to Count - Fixed. This covers every data
                     // row only while there is exactly one fixed row.
@@ -226,17 +226,17 @@ namespace nortatra.ims.Forms
                     }
                     // Cess is worked out only on gross amounts from taxed lines. This matches the
                     // per-line rule used when qty, rate or tax is edited.
-                    tox = gamt * taxper / 100;
+                    cessAmt = gamt * cessPer / 100;
                     txtTotgross.Text = String.Format("{0:#.00}", tot1);
                     txtTotTax.Text = String.Format("{0:#.00}", tot2);
                     txtTotnetamt.Text = String.Format("{0:#.00}", tot3);
-                    txtcessamt.Text = String.Format("{0:#.00}", tox);
+                    txtcessamt.Text = String.Format("{0:#.00}", cessAmt);
                     // Round-off is the gap to the nearest whole unit. Example: 105.60 gives 106 -
                     // 105.60 = 0.40. Math.Round uses banker's rounding, so 104.50 becomes 104.
                     var roundoff = Math.Round(tot3) - tot3;
                     txtRoundoff.Text = Math.Round(roundoff, 2).ToString();
                     lblNetAmt.Text = String.Format("{0:c}", Math.Round(tot3));
-                    if (cmbPaymode.SelectedIndex == 0)
+                    if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                         txtcashrsvd.Text = String.Format("{0:#.00}", tot3);
                 }
                 if (e.Col == grd.Cols["qty"].Index || e.Col == grd.Cols["rate"].Index || e.Col == grd.Cols["tax"].Index)
@@ -286,12 +286,12 @@ namespace nortatra.ims.Forms
                     grd[e.Row, "taxamt"] = totax;
                     // Cess is added only to lines that carry tax. Example: gross 100, tax 5%, cess
                     // 1% gives 100 + 5 + 1 = 106. A tax-free line stays at 100.
-                    grd[e.Row, "totAmt"] = totalAmt + totax + (totax > 0 ? (totalAmt * taxper / 100) : 0);
+                    grd[e.Row, "totAmt"] = totalAmt + totax + (totax > 0 ? (totalAmt * cessPer / 100) : 0);
 
 
                     if (e.Row == grd.Rows.Count - 1)
                         grd.Rows.Add();
-                    grd.Col = CurrRow;
+                    grd.Col = CurrCol;
                     double tot1 = 0;
                     double tot2 = 0;
                     double tot3 = 0;
@@ -308,11 +308,11 @@ namespace nortatra.ims.Forms
                     txtTotgross.Text = String.Format("{0:#.00}", tot1);
                     txtTotTax.Text = String.Format("{0:#.00}", tot2);
                     txtTotnetamt.Text = String.Format("{0:#.00}", tot3);
-                    txtcessamt.Text = String.Format("{0:#.00}", gamt * (taxper / 100));
+                    txtcessamt.Text = String.Format("{0:#.00}", gamt * (cessPer / 100));
                     var roundoff = Math.Round(tot3) - tot3;
                     txtRoundoff.Text = Math.Round(roundoff, 2).ToString();
                     lblNetAmt.Text = String.Format("{0:c}", Math.Round(tot3));
-                    if (cmbPaymode.SelectedIndex == 0)
+                    if (cmbPaymode.SelectedIndex == (int)Core.Class.PayMode.Cash)
                         txtcashrsvd.Text = String.Format("{0:#.00}", tot3);
                 }
                 resizegrid();
@@ -361,12 +361,12 @@ namespace nortatra.ims.Forms
 
         }
 
-        private void c1c1FlexGrid1Grid2_Click(object sender, EventArgs e)
+        private void grd_Click_1(object sender, EventArgs e)
         {
 
         }
 
-        private void c1c1FlexGrid1Grid2_StyleChanged(object sender, EventArgs e)
+        private void grd_StyleChanged(object sender, EventArgs e)
         {
 
         }

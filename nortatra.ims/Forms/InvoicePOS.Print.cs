@@ -73,7 +73,7 @@ namespace nortatra.ims.Forms
                 string printdate = DateTime.Now.ToString("dd/MM/yyyy hh:mm tt");
                 stringSize = g.MeasureString(printdate, font);
                 // The date is right-aligned, ending 30 px before the page edge.
-                g.DrawString(printdate, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), 40);
+                g.DrawString(printdate, font, Brushes.Black, PageWidth - stringSize.Width - 30, 40);
 
                 //Table Header Start
                 g.DrawString("# | Item                                  | Qty | Rate |Total", fontbold, Brushes.Black, 0, 75);
@@ -168,7 +168,7 @@ namespace nortatra.ims.Forms
                 if (!string.IsNullOrEmpty(TC))
                 {
                     stringSize = g.MeasureString(TC, font);
-                    g.DrawString(TC, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), oldpos + 65);
+                    g.DrawString(TC, font, Brushes.Black, PageWidth - stringSize.Width - 30, oldpos + 65);
                 }
                 g.DrawString("-", font, Brushes.Black, 0, oldpos + 85);
 
@@ -213,7 +213,7 @@ namespace nortatra.ims.Forms
                 g.DrawString("No# " + invTag + string.Format("{0:00#}", billno), font, Brushes.Black, 0, 40);
                 string printdate = DateTime.Now.ToString("dd/MM/yyyy hh:mm tt");
                 stringSize = g.MeasureString(printdate, font);
-                g.DrawString(printdate, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), 40);
+                g.DrawString(printdate, font, Brushes.Black, PageWidth - stringSize.Width - 30, 40);
 
                 g.DrawLine(Pens.Black, 0, 65, 320, 65);
                 //Table Header Start
@@ -297,7 +297,7 @@ namespace nortatra.ims.Forms
                 if (!string.IsNullOrEmpty(TC))
                 {
                     stringSize = g.MeasureString(TC, font);
-                    g.DrawString(TC, font, Brushes.Black, (float)(PageWidth - stringSize.Width - 30), oldpos + 55);
+                    g.DrawString(TC, font, Brushes.Black, PageWidth - stringSize.Width - 30, oldpos + 55);
                 }
 
                 font.Dispose();
@@ -463,34 +463,34 @@ namespace nortatra.ims.Forms
         {
             try
             {
-                double card = 0d;
+                double gross = 0d;
                 double tax = 0d;
-                double key1 = 0d;
-                double key;
+                double net = 0d;
+                double roundoff;
 
                 // Grid rows 1 to Count - Fixed are summed. With a single fixed header row this
                 // covers exactly the data rows.
                 for (int row = 1; row <= (grd.Rows.Count - grd.Rows.Fixed); row++)
                 {
-                    card +=  Convert.ToDouble(grd[row, "gamt"]);
+                    gross +=  Convert.ToDouble(grd[row, "gamt"]);
                     tax +=  Convert.ToDouble(grd[row, "taxamt"]);
-                    key1 +=  Convert.ToDouble(grd[row, "totAmt"]);
+                    net +=  Convert.ToDouble(grd[row, "totAmt"]);
                 }
 
-                txtTotgross.Text = string.Format("{0:#.00}", card);
+                txtTotgross.Text = string.Format("{0:#.00}", gross);
                 txtTotTax.Text = string.Format("{0:#.00}",tax);
-                txtTotnetamt.Text = string.Format("{0:#.00}",key1);
+                txtTotnetamt.Text = string.Format("{0:#.00}",net);
 
                 // Round-off is rounded net minus raw net, so it can be negative. For example,
                 // 102.6 gives 103 - 102.6 = 0.4, and 102.5 gives 102 - 102.5 = -0.5 under banker's
                 // rounding.
-                key = Math.Round(key1) - key1;
-                txtRoundoff.Text = System.Math.Round(key, 2).ToString();  
-                lblNetAmt.Text = string.Format("{0:c}",Math.Round(key1));
+                roundoff = Math.Round(net) - net;
+                txtRoundoff.Text = System.Math.Round(roundoff, 2).ToString();  
+                lblNetAmt.Text = string.Format("{0:c}",Math.Round(net));
                 // Pay mode 0 pre-fills cash received with the unrounded net, while lblNetAmt shows
                 // the rounded net.
-                if (cmbPaymode.SelectedIndex  == 0)
-                    txtcashrsvd.Text = string.Format("{0:#.00}", key1);
+                if (cmbPaymode.SelectedIndex  == (int)PayMode.Cash)
+                    txtcashrsvd.Text = string.Format("{0:#.00}", net);
             }
             catch (Exception)
             {

@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Data.SqlClient;
 using System.Linq;
@@ -12,9 +10,7 @@ using C1.Win.C1Ribbon;
 using Microsoft.Reporting.WinForms;
 using Main = nortatra.Core.Class.Main;
 using Support = nortatra.Core.Class.Support;
-
-
-#endregion
+using nortatra.Core.Enum;
 
 namespace nortatra.ims.Forms
 {
@@ -25,7 +21,7 @@ namespace nortatra.ims.Forms
         /// product search instead, fills the row from the chosen product and sets the quantity to
         /// one. Any exception that escapes is swallowed, so the grid stays usable.
         /// </summary>
-        private void c1c1FlexGrid1Grid2_StartEdit(object sender, RowColEventArgs e)
+        private void grd_StartEdit(object sender, RowColEventArgs e)
         {
             try
             {
@@ -104,7 +100,7 @@ namespace nortatra.ims.Forms
                                     }
                                 }
                             }
-                            else if (QtyBehavior == 1)
+                            else if (QtyBehavior == (int)QtyBehaviorType.Purchase)
                             {
                                 // The newest purchase line (highest UNQID) gives the last
                                 // purchase rate.

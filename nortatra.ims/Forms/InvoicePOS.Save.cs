@@ -1,4 +1,6 @@
 using nortatra.Core.Class;
+using Support = nortatra.Core.Class.Support;
+using nortatra.Core.Enum;
 using nortatra.Data;
 using C1.Win.C1FlexGrid;
 using System;
@@ -23,7 +25,7 @@ namespace nortatra.ims.Forms
         {
             // Payment mode index 1 needs a named client, because a ledger account is looked up or
             // created from that name further down.
-            if (string.IsNullOrEmpty(txtCust.Text) && cmbPaymode.SelectedIndex == 1)
+            if (string.IsNullOrEmpty(txtCust.Text) && cmbPaymode.SelectedIndex == (int)PayMode.Credit)
             {
                 MessageBox.Show("Please input client details", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -47,7 +49,7 @@ namespace nortatra.ims.Forms
                         // the UPI bank account. Indexes 1 and 2 may replace it below with the
                         // client's own ledger account.
                         int accID = Main.gs_cmbCash_InHand;
-                        if (cmbPaymode.SelectedIndex == 3)
+                        if (cmbPaymode.SelectedIndex == (int)PayMode.UPI)
                         {
                             accID = Main.gs_cmbBankk_UPI;
                         }
@@ -96,7 +98,7 @@ namespace nortatra.ims.Forms
                                             ac = Class.Support.AddOrEditCoa(p1.PARTY_NAME, Main.gs_cmbSDebtors, null, "user", 0, 0);
                                             break;
 
-                                        case 1:
+                                        case (int)QtyBehaviorType.Purchase:
                                             ac = Class.Support.AddOrEditCoa(p1.PARTY_NAME, Main.gs_cmbSDebtors, null, "user", 0, 0);
                                             break;
                                     }
@@ -122,7 +124,7 @@ namespace nortatra.ims.Forms
                             {
                                 // With no client name, the mode drops back to index 0 and the
                                 // account chosen in cborefac is used instead.
-                                cmbPaymode.SelectedIndex = 0;
+                                cmbPaymode.SelectedIndex = (int)PayMode.Cash;
 
                                 accID = (int)cborefac.SelectedValue;
                             }
@@ -155,7 +157,7 @@ namespace nortatra.ims.Forms
                             switch (QtyBehavior)
                             {
                                 case -1:
-                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 2 || d.jv_type == 4));
+                                    var g1 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == (int)Support.JV_Types.Customer_Receipt || d.jv_type == (int)Support.JV_Types.Bank_Receipt));
                                     if (g1.Any())
                                     {
                                         // SaveChanges runs inside the loop while the query is
@@ -171,7 +173,7 @@ namespace nortatra.ims.Forms
 
                                 default:
 
-                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == 3 || d.jv_type == 5));
+                                    var g2 = db.fa_jh.Where(d => d.jv_fy == FiscalYear && d.comp_code == companyID && d.ref_no == ID && d.jv_refgroup == InvTyp && (d.jv_type == JVTYPE || d.jv_type == (int)Support.JV_Types.Expense_payment || d.jv_type == (int)Support.JV_Types.Bank_Payments));
                                     if (g2.Any())
                                     {
                                         foreach (var td in g2)
@@ -263,8 +265,7 @@ namespace nortatra.ims.Forms
                                 // null and throws, and a TaxMaster without Acc_CODE also throws at
                                 // .Value.
                                 var tm = db.TaxMasters.Where(d => d.TaxName == TaxName);
-                                int taxID = tm.FirstOrDefault().ID;
-                                p1.TaxID = taxID;
+                                p1.TaxID = tm.FirstOrDefault().ID;
 
                                 // When sales prices include GST, the stored selling rate is
                                 // grossed up by the tax percent and rounded to 2 places. For
@@ -366,7 +367,7 @@ namespace nortatra.ims.Forms
                                     // Tax is summed per tax ledger account, so items sharing an
                                     // account post a single line. Totals of zero or less are not
                                     // posted.
-                                    var test = (from d in td2
+                                    var taxTotals = (from d in td2
                                                 group d by new { d.TaxAccID } into d1
                                                 select new
                                                 {
@@ -374,7 +375,7 @@ namespace nortatra.ims.Forms
                                                     TaxAmt = d1.Sum(x => x.TaxAmout)
                                                 });
 
-                                    foreach (var b in test)
+                                    foreach (var b in taxTotals)
                                     {
                                         if (b.TaxAmt > 0)
                                         {
@@ -435,14 +436,14 @@ namespace nortatra.ims.Forms
                                     // transaction.
                                     if (cmbPaymode.SelectedIndex > 0 && cmbPaymode.SelectedIndex < 3)
                                     {
-                                        AccountPayments(db, p, accID, (int)QtyBehavior);
+                                        AccountPayments(db, p, accID, QtyBehavior);
                                     }
 
                                     break;
 
                                 // This side posts no round-off line, and its counter credit is
                                 // NetAmount alone.
-                                case 1:
+                                case (int)QtyBehaviorType.Purchase:
 
                                     var jh2 = new fa_jh();
                                     jh2.comp_code = companyID;
@@ -508,7 +509,7 @@ namespace nortatra.ims.Forms
                                         sl2++;
                                     }
 
-                                    var test2 = (from d in td2
+                                    var taxTotals2 = (from d in td2
                                                  group d by new { d.TaxAccID } into d1
                                                  select new
                                                  {
@@ -516,7 +517,7 @@ namespace nortatra.ims.Forms
                                                      TaxAmt = d1.Sum(x => x.TaxAmout)
                                                  });
 
-                                    foreach (var b1 in test2)
+                                    foreach (var b1 in taxTotals2)
                                     {
                                         if (b1.TaxAmt > 0)
                                         {
@@ -538,7 +539,7 @@ namespace nortatra.ims.Forms
 
                                     if (cmbPaymode.SelectedIndex > 0 && cmbPaymode.SelectedIndex < 3)
                                     {
-                                        AccountPayments(db, p, accID, (int)QtyBehavior);
+                                        AccountPayments(db, p, accID, QtyBehavior);
                                     }
 
                                     break;
