@@ -107,7 +107,7 @@ namespace nortatra.ims.Forms
                             txtdisc.Text = Convert.ToString(tr.Discount);
                             txtdiscper.Text = Convert.ToString(tr.DiscountPer);
                             txtAdvance.Text = Convert.ToString(tr.Advance);
-                            // Overwritten at line 106 by the rounded value, so only that later
+                            // Overwritten below by the rounded value, so only that later
                             // assignment reaches the screen.
                             txtRoundoff.Text = Convert.ToString(tr.RoundOff ?? 0);
                             // The "#.00" format drops the leading zero, so 0.5 shows as ".50" and
@@ -138,7 +138,7 @@ namespace nortatra.ims.Forms
                                 grd[index, "item"] = Convert.ToString(item.ProductMaster.ProductName);
                                 grd[index, "tax"] = Convert.ToString(tx.FirstOrDefault().TaxName);
                                 // The product's master rate is written here and then replaced by
-                                // the invoice line's own rate at line 126.
+                                // the invoice line's own rate below.
                                 grd[index, "rate"] = Convert.ToString(item.ProductMaster.Rate);
                                 grd[index, "unit"] = Convert.ToString(item.ProductMaster.UnitMaster.UnitName);
                                 grd.SetUserData(index, "unit", Convert.ToString(item.ProductMaster.UnitMaster.ID));
